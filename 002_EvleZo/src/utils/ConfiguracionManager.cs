@@ -1,0 +1,19 @@
+using EvleZo.database;
+using EvleZo.models;
+
+namespace EvleZo.utils
+{
+    public class ConfiguracionManager
+    {
+        /// <summary>
+        /// Expects at least one settings row, which the splash screen creates on first run; with
+        /// none it throws.
+        /// </summary>
+        public static Configuracion obtenerConfiguracion() {
+            DataContext context = new DataContext();
+            Configuracion config = context.ConsultarConfiguracion()[0];
+
+            return config;
+        }
+    }
+}
