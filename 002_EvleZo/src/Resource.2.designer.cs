@@ -17,6 +17,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f09001d
 			public const int actions = 2131296285;
 			
+			// aapt resource value: 0x7f09013e
+			public const int action_aceptar = 2131296574;
+			
 			// aapt resource value: 0x7f090003
 			public const int action_agregar_observacion = 2131296259;
 			
@@ -61,6 +64,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f090011
 			public const int action_context_bar = 2131296273;
+			
+			// aapt resource value: 0x7f09013f
+			public const int action_descartar = 2131296575;
 			
 			// aapt resource value: 0x7f090012
 			public const int action_divider = 2131296274;
@@ -116,11 +122,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f090024
 			public const int beginning = 2131296292;
 			
+			// aapt resource value: 0x7f090140
+			public const int borrarDatosButton = 2131296576;
+			
 			// aapt resource value: 0x7f090025
 			public const int botonlogin = 2131296293;
 			
 			// aapt resource value: 0x7f090026
 			public const int bottom = 2131296294;
+			
+			// aapt resource value: 0x7f090141
+			public const int btAddControlStockTerminadoOrdenPedido = 2131296577;
+			
+			// aapt resource value: 0x7f090142
+			public const int btn_done = 2131296578;
 			
 			// aapt resource value: 0x7f090027
 			public const int buttonBorrarDatosSettings = 2131296295;
@@ -136,6 +151,12 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f09002b
 			public const int cancel_action = 2131296299;
+			
+			// aapt resource value: 0x7f090143
+			public const int cantidadProductos = 2131296579;
+			
+			// aapt resource value: 0x7f090144
+			public const int cantidadRequest = 2131296580;
 			
 			// aapt resource value: 0x7f09002c
 			public const int center = 2131296300;
@@ -158,8 +179,26 @@ namespace EvleZo
 			// aapt resource value: 0x7f090032
 			public const int clip_vertical = 2131296306;
 			
+			// aapt resource value: 0x7f090145
+			public const int cl_direccion_input = 2131296581;
+			
+			// aapt resource value: 0x7f090146
+			public const int cl_doc_input = 2131296582;
+			
+			// aapt resource value: 0x7f090147
+			public const int cl_nombre_input = 2131296583;
+			
+			// aapt resource value: 0x7f090148
+			public const int cl_numero_input = 2131296584;
+			
+			// aapt resource value: 0x7f090149
+			public const int cl_tel_input = 2131296585;
+			
 			// aapt resource value: 0x7f090033
 			public const int collapseActionView = 2131296307;
+			
+			// aapt resource value: 0x7f09014a
+			public const int configFragment = 2131296586;
 			
 			// aapt resource value: 0x7f090034
 			public const int container = 2131296308;
@@ -170,8 +209,14 @@ namespace EvleZo
 			// aapt resource value: 0x7f090036
 			public const int contenedordefragments = 2131296310;
 			
+			// aapt resource value: 0x7f09014b
+			public const int contenido1 = 2131296587;
+			
 			// aapt resource value: 0x7f090000
 			public const int ContenidoOcultableItemProductoPedido = 2131296256;
+			
+			// aapt resource value: 0x7f09014c
+			public const int contenidoOcultableItemProductoPedido = 2131296588;
 			
 			// aapt resource value: 0x7f090037
 			public const int contentPanel = 2131296311;
@@ -287,6 +332,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f09005c
 			public const int @fixed = 2131296348;
 			
+			// aapt resource value: 0x7f09014d
+			public const int fondo1 = 2131296589;
+			
 			// aapt resource value: 0x7f09005d
 			public const int frameLayout1 = 2131296349;
 			
@@ -298,6 +346,12 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f090060
 			public const int frameLayoutDoneButton = 2131296352;
+			
+			// aapt resource value: 0x7f09014e
+			public const int frameLayoutDoneDecimal = 2131296590;
+			
+			// aapt resource value: 0x7f09014f
+			public const int hashTag = 2131296591;
 			
 			// aapt resource value: 0x7f090061
 			public const int home = 2131296353;
@@ -317,6 +371,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f090066
 			public const int image = 2131296358;
 			
+			// aapt resource value: 0x7f090150
+			public const int imageButtonAdd = 2131296592;
+			
 			// aapt resource value: 0x7f090067
 			public const int imageButtonAddByClientInfoCrearPedido = 2131296359;
 			
@@ -329,8 +386,17 @@ namespace EvleZo
 			// aapt resource value: 0x7f09006a
 			public const int imageButtonAddultimosPedidosFragment = 2131296362;
 			
+			// aapt resource value: 0x7f090151
+			public const int imageButtonClient = 2131296593;
+			
+			// aapt resource value: 0x7f090152
+			public const int imageButtonDelete = 2131296594;
+			
 			// aapt resource value: 0x7f09006b
 			public const int imageButtonDeleteInfoCrearPedido = 2131296363;
+			
+			// aapt resource value: 0x7f090153
+			public const int imageButtonDone = 2131296595;
 			
 			// aapt resource value: 0x7f09006c
 			public const int imageButtonDoneInfoCrearPedido = 2131296364;
@@ -347,8 +413,14 @@ namespace EvleZo
 			// aapt resource value: 0x7f090070
 			public const int imageButtonDoneSettings = 2131296368;
 			
+			// aapt resource value: 0x7f090154
+			public const int imageButtonNote = 2131296596;
+			
 			// aapt resource value: 0x7f090071
 			public const int imageButtonSendInfoCrearPedido = 2131296369;
+			
+			// aapt resource value: 0x7f090155
+			public const int imageButtonSendPedido = 2131296597;
 			
 			// aapt resource value: 0x7f090072
 			public const int imageView1 = 2131296370;
@@ -365,11 +437,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f090076
 			public const int labeltotal = 2131296374;
 			
+			// aapt resource value: 0x7f090156
+			public const int label_crear_pedido_cliente_detalle_pedido = 2131296598;
+			
+			// aapt resource value: 0x7f090157
+			public const int label_total_info_crear_pedido = 2131296599;
+			
 			// aapt resource value: 0x7f090077
 			public const int largeLabel = 2131296375;
 			
 			// aapt resource value: 0x7f090078
 			public const int left = 2131296376;
+			
+			// aapt resource value: 0x7f090158
+			public const int left_back_action_bar = 2131296600;
 			
 			// aapt resource value: 0x7f090079
 			public const int line1 = 2131296377;
@@ -404,11 +485,17 @@ namespace EvleZo
 			// aapt resource value: 0x7f090083
 			public const int linearLayoutFondoListaProductos = 2131296387;
 			
+			// aapt resource value: 0x7f090159
+			public const int linearLayoutListaCategoriasVacia = 2131296601;
+			
 			// aapt resource value: 0x7f090084
 			public const int linearLayoutListaClientesVacia = 2131296388;
 			
 			// aapt resource value: 0x7f090085
 			public const int linearLayoutListaMarcasVacia = 2131296389;
+			
+			// aapt resource value: 0x7f09015a
+			public const int linearLayoutListaPedidosVacia = 2131296602;
 			
 			// aapt resource value: 0x7f090086
 			public const int linearLayoutListaProductosVacia = 2131296390;
@@ -419,11 +506,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f090088
 			public const int linearLayoutMostrarPreciosContainer = 2131296392;
 			
+			// aapt resource value: 0x7f09015b
+			public const int LinearLayout_container_header_info_crear_pedido = 2131296603;
+			
+			// aapt resource value: 0x7f09015c
+			public const int linearLayout_tipo_cambio_header_info_crear_pedido = 2131296604;
+			
 			// aapt resource value: 0x7f09008f
 			public const int listaUltimosPedidos = 2131296399;
 			
 			// aapt resource value: 0x7f090089
 			public const int listMode = 2131296393;
+			
+			// aapt resource value: 0x7f09015d
+			public const int listViewListaCategorias = 2131296605;
 			
 			// aapt resource value: 0x7f09008a
 			public const int listViewListaClientes = 2131296394;
@@ -437,8 +533,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f09008d
 			public const int listViewProductosInfoCrearPedidos = 2131296397;
 			
+			// aapt resource value: 0x7f09015e
+			public const int ListView_fragment_info_crear_pedido = 2131296606;
+			
 			// aapt resource value: 0x7f09008e
 			public const int list_item = 2131296398;
+			
+			// aapt resource value: 0x7f09015f
+			public const int loginButton = 2131296607;
+			
+			// aapt resource value: 0x7f090160
+			public const int logo_img = 2131296608;
+			
+			// aapt resource value: 0x7f090161
+			public const int lwListaPedidos = 2131296609;
 			
 			// aapt resource value: 0x7f090090
 			public const int masked = 2131296400;
@@ -470,11 +578,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f090099
 			public const int mini = 2131296409;
 			
+			// aapt resource value: 0x7f090162
+			public const int modoOnlineTextView = 2131296610;
+			
+			// aapt resource value: 0x7f090163
+			public const int modoSpinner = 2131296611;
+			
 			// aapt resource value: 0x7f09009a
 			public const int moreOptionsMenu = 2131296410;
 			
 			// aapt resource value: 0x7f09009b
 			public const int moreOptionsMenuUltimosPedidos = 2131296411;
+			
+			// aapt resource value: 0x7f090164
+			public const int mostrarPreciosSpinner = 2131296612;
 			
 			// aapt resource value: 0x7f09009c
 			public const int mr_art = 2131296412;
@@ -584,11 +701,20 @@ namespace EvleZo
 			// aapt resource value: 0x7f0900bf
 			public const int parentPanel = 2131296447;
 			
+			// aapt resource value: 0x7f090165
+			public const int pass = 2131296613;
+			
+			// aapt resource value: 0x7f090166
+			public const int passwordEditText = 2131296614;
+			
 			// aapt resource value: 0x7f0900c0
 			public const int passwordlogin = 2131296448;
 			
 			// aapt resource value: 0x7f0900c1
 			public const int pin = 2131296449;
+			
+			// aapt resource value: 0x7f090167
+			public const int probarConexionButton = 2131296615;
 			
 			// aapt resource value: 0x7f0900c2
 			public const int progress_circular = 2131296450;
@@ -602,6 +728,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f0900c5
 			public const int refresher = 2131296453;
 			
+			// aapt resource value: 0x7f090168
+			public const int resetUbication = 2131296616;
+			
 			// aapt resource value: 0x7f0900c6
 			public const int right = 2131296454;
 			
@@ -610,6 +739,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f0900c8
 			public const int right_side = 2131296456;
+			
+			// aapt resource value: 0x7f090169
+			public const int rvMarcas = 2131296617;
 			
 			// aapt resource value: 0x7f0900c9
 			public const int screen = 2131296457;
@@ -634,6 +766,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f0900cf
 			public const int scrollView2 = 2131296463;
+			
+			// aapt resource value: 0x7f09016a
+			public const int search = 2131296618;
 			
 			// aapt resource value: 0x7f0900d1
 			public const int search_badge = 2131296465;
@@ -680,6 +815,12 @@ namespace EvleZo
 			// aapt resource value: 0x7f0900df
 			public const int showTitle = 2131296479;
 			
+			// aapt resource value: 0x7f09016b
+			public const int Sincronizar = 2131296619;
+			
+			// aapt resource value: 0x7f09016c
+			public const int sincronizarDatosButton = 2131296620;
+			
 			// aapt resource value: 0x7f0900e0
 			public const int smallLabel = 2131296480;
 			
@@ -719,8 +860,14 @@ namespace EvleZo
 			// aapt resource value: 0x7f0900ec
 			public const int spinnerTipoModoOnline = 2131296492;
 			
+			// aapt resource value: 0x7f09016d
+			public const int spinner_tipo_cambio_header_info_crear_pedido = 2131296621;
+			
 			// aapt resource value: 0x7f0900ed
 			public const int split_action_bar = 2131296493;
+			
+			// aapt resource value: 0x7f09016e
+			public const int spnPuntoVenta = 2131296622;
 			
 			// aapt resource value: 0x7f0900ee
 			public const int src_atop = 2131296494;
@@ -743,6 +890,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f0900f4
 			public const int submit_area = 2131296500;
 			
+			// aapt resource value: 0x7f09016f
+			public const int swiperefresher = 2131296623;
+			
 			// aapt resource value: 0x7f0900f5
 			public const int tabMode = 2131296501;
 			
@@ -757,6 +907,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f09012b
 			public const int textinput_error = 2131296555;
+			
+			// aapt resource value: 0x7f090170
+			public const int textOnSemaphore = 2131296624;
 			
 			// aapt resource value: 0x7f0900f8
 			public const int textSpacerNoButtons = 2131296504;
@@ -806,6 +959,9 @@ namespace EvleZo
 			// aapt resource value: 0x7f090107
 			public const int textViewIdProductoItemProductoPedido = 2131296519;
 			
+			// aapt resource value: 0x7f090171
+			public const int textViewIdProductoItemProductoPedidoAdapterDTO = 2131296625;
+			
 			// aapt resource value: 0x7f090108
 			public const int textViewModoSettings = 2131296520;
 			
@@ -814,6 +970,15 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f09010a
 			public const int textViewNoHayListaMarcas = 2131296522;
+			
+			// aapt resource value: 0x7f090172
+			public const int textViewNombre = 2131296626;
+			
+			// aapt resource value: 0x7f090173
+			public const int textViewNombreCategoria = 2131296627;
+			
+			// aapt resource value: 0x7f090174
+			public const int textViewNombreCategoriaLista = 2131296628;
 			
 			// aapt resource value: 0x7f09010b
 			public const int textViewNombreClienteInfoCrearPedido = 2131296523;
@@ -826,6 +991,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f09010e
 			public const int textViewNombreListaMarcas = 2131296526;
+			
+			// aapt resource value: 0x7f090175
+			public const int textViewNombreProducto = 2131296629;
 			
 			// aapt resource value: 0x7f09010f
 			public const int textViewNombreProductoItemLista = 2131296527;
@@ -905,11 +1073,44 @@ namespace EvleZo
 			// aapt resource value: 0x7f090128
 			public const int textViewVersion = 2131296552;
 			
+			// aapt resource value: 0x7f090176
+			public const int TextView_fecha_info_crear_pedido = 2131296630;
+			
+			// aapt resource value: 0x7f090177
+			public const int TextView_info_crear_pedido_cliente = 2131296631;
+			
+			// aapt resource value: 0x7f090178
+			public const int TextView_simbolo_info_crear_pedido = 2131296632;
+			
+			// aapt resource value: 0x7f090179
+			public const int TextView_total_info_crear_pedido = 2131296633;
+			
 			// aapt resource value: 0x7f090129
 			public const int text_input_password_toggle = 2131296553;
 			
+			// aapt resource value: 0x7f09017a
+			public const int tiempoEsperaInactividadSpinner = 2131296634;
+			
+			// aapt resource value: 0x7f09017b
+			public const int tiempoEsperaSincronizacionSpinner = 2131296635;
+			
 			// aapt resource value: 0x7f09012c
 			public const int time = 2131296556;
+			
+			// aapt resource value: 0x7f09017c
+			public const int tipoAtajoSpinner = 2131296636;
+			
+			// aapt resource value: 0x7f09017d
+			public const int tipoAtajoTextView = 2131296637;
+			
+			// aapt resource value: 0x7f09017e
+			public const int tipoCambioSpinner = 2131296638;
+			
+			// aapt resource value: 0x7f09017f
+			public const int tipoModoOnlineSpinner = 2131296639;
+			
+			// aapt resource value: 0x7f090180
+			public const int tipoModoOnlineTextView = 2131296640;
 			
 			// aapt resource value: 0x7f09012d
 			public const int title = 2131296557;
@@ -919,6 +1120,15 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f09012f
 			public const int title_template = 2131296559;
+			
+			// aapt resource value: 0x7f090181
+			public const int tituloConexionAOdoo1 = 2131296641;
+			
+			// aapt resource value: 0x7f090182
+			public const int tituloConexionAOdoo2 = 2131296642;
+			
+			// aapt resource value: 0x7f090183
+			public const int toolbar = 2131296643;
 			
 			// aapt resource value: 0x7f090130
 			public const int top = 2131296560;
@@ -935,14 +1145,32 @@ namespace EvleZo
 			// aapt resource value: 0x7f090134
 			public const int transition_scene_layoutid_cache = 2131296564;
 			
+			// aapt resource value: 0x7f090184
+			public const int tvDocumento = 2131296644;
+			
+			// aapt resource value: 0x7f090185
+			public const int tvNombre = 2131296645;
+			
+			// aapt resource value: 0x7f090186
+			public const int tvTelefono = 2131296646;
+			
 			// aapt resource value: 0x7f090135
 			public const int up = 2131296565;
+			
+			// aapt resource value: 0x7f090187
+			public const int url = 2131296647;
 			
 			// aapt resource value: 0x7f090136
 			public const int useLogo = 2131296566;
 			
+			// aapt resource value: 0x7f090188
+			public const int usernameEditText = 2131296648;
+			
 			// aapt resource value: 0x7f090137
 			public const int usernamelogin = 2131296567;
+			
+			// aapt resource value: 0x7f090189
+			public const int usuario = 2131296649;
 			
 			// aapt resource value: 0x7f090138
 			public const int view1 = 2131296568;
@@ -1124,6 +1352,24 @@ namespace EvleZo
 			// aapt resource value: 0x7f0c001a
 			public const int abc_select_dialog_material = 2131492890;
 			
+			// aapt resource value: 0x7f0c005a
+			public const int activity_cliente = 2131492954;
+			
+			// aapt resource value: 0x7f0c005b
+			public const int activity_configuracion = 2131492955;
+			
+			// aapt resource value: 0x7f0c005c
+			public const int activity_login = 2131492956;
+			
+			// aapt resource value: 0x7f0c005d
+			public const int adapter_simple_categoria = 2131492957;
+			
+			// aapt resource value: 0x7f0c005e
+			public const int adapter_simple_productos = 2131492958;
+			
+			// aapt resource value: 0x7f0c005f
+			public const int adapter_simple_ultimos_pedidos = 2131492959;
+			
 			// aapt resource value: 0x7f0c001b
 			public const int ClienteActivity = 2131492891;
 			
@@ -1169,6 +1415,18 @@ namespace EvleZo
 			// aapt resource value: 0x7f0c0029
 			public const int design_text_input_password_icon = 2131492905;
 			
+			// aapt resource value: 0x7f0c0060
+			public const int fragment_crear_pedido_listar_productos = 2131492960;
+			
+			// aapt resource value: 0x7f0c0061
+			public const int fragment_lista_productos = 2131492961;
+			
+			// aapt resource value: 0x7f0c0062
+			public const int fragment_productos_header = 2131492962;
+			
+			// aapt resource value: 0x7f0c0063
+			public const int fragment_ultimos_pedidos_layout = 2131492963;
+			
 			// aapt resource value: 0x7f0c002a
 			public const int header_categoria_lista_producto = 2131492906;
 			
@@ -1190,6 +1448,21 @@ namespace EvleZo
 			// aapt resource value: 0x7f0c0030
 			public const int InfoCrearPedidoFragment = 2131492912;
 			
+			// aapt resource value: 0x7f0c0064
+			public const int info_layout_listview_encabezado_crear_pedido = 2131492964;
+			
+			// aapt resource value: 0x7f0c0065
+			public const int ItemListaClientes = 2131492965;
+			
+			// aapt resource value: 0x7f0c0066
+			public const int ItemListaMarcas = 2131492966;
+			
+			// aapt resource value: 0x7f0c0067
+			public const int itemproductoPedido = 2131492967;
+			
+			// aapt resource value: 0x7f0c0068
+			public const int item_lista_categoria = 2131492968;
+			
 			// aapt resource value: 0x7f0c0031
 			public const int item_lista_cliente = 2131492913;
 			
@@ -1205,6 +1478,12 @@ namespace EvleZo
 			// aapt resource value: 0x7f0c0035
 			public const int item_lista_ultimos_pedidos = 2131492917;
 			
+			// aapt resource value: 0x7f0c0069
+			public const int layout_fragment_settings = 2131492969;
+			
+			// aapt resource value: 0x7f0c006a
+			public const int ListaCategoriasFragment = 2131492970;
+			
 			// aapt resource value: 0x7f0c0036
 			public const int ListaClientesFragment = 2131492918;
 			
@@ -1213,6 +1492,9 @@ namespace EvleZo
 			
 			// aapt resource value: 0x7f0c0038
 			public const int ListaProductosFragment = 2131492920;
+			
+			// aapt resource value: 0x7f0c006b
+			public const int list_header_ultimos_pedidos_layout = 2131492971;
 			
 			// aapt resource value: 0x7f0c0039
 			public const int LoginActivity = 2131492921;
@@ -1304,11 +1586,17 @@ namespace EvleZo
 			// aapt resource value: 0x7f0c0056
 			public const int SplashActivity = 2131492950;
 			
+			// aapt resource value: 0x7f0c006c
+			public const int splash_screen = 2131492972;
+			
 			// aapt resource value: 0x7f0c0057
 			public const int support_simple_spinner_dropdown_item = 2131492951;
 			
 			// aapt resource value: 0x7f0c0058
 			public const int UltimosPedidosFragment = 2131492952;
+			
+			// aapt resource value: 0x7f0c006d
+			public const int wizard = 2131492973;
 			
 			// aapt resource value: 0x7f0c0059
 			public const int wizard_main_layout = 2131492953;
@@ -1325,6 +1613,9 @@ namespace EvleZo
 		
 		public class Menu
 		{
+			
+			// aapt resource value: 0x7f0d0001
+			public const int productos_search_bar = 2131558401;
 			
 			// aapt resource value: 0x7f0d0000
 			public const int top_menus = 2131558400;

@@ -16,6 +16,80 @@ namespace EvleZo {
 		private Resource() {
 		}
 		
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f010000
+			public const int enter_from_left_anim = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public const int enter_from_right_anim = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public const int exit_to_right_anim = 2130771970;
+			
+			// aapt resource value: 0x7f010003
+			public const int no_animation = 2130771971;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
+			}
+		}
+		
+		public partial class Color {
+			
+			// aapt resource value: 0x7f060000
+			public const int brancoPuro = 2131099648;
+			
+			// aapt resource value: 0x7f060001
+			public const int colorAccent = 2131099649;
+			
+			// aapt resource value: 0x7f060002
+			public const int colorPrimary = 2131099650;
+			
+			// aapt resource value: 0x7f060003
+			public const int colorPrimaryDark = 2131099651;
+			
+			// aapt resource value: 0x7f060004
+			public const int color_blanco = 2131099652;
+			
+			// aapt resource value: 0x7f060005
+			public const int color_default_dos = 2131099653;
+			
+			// aapt resource value: 0x7f060006
+			public const int color_default_menos_oscuro = 2131099654;
+			
+			// aapt resource value: 0x7f060007
+			public const int color_invalido = 2131099655;
+			
+			// aapt resource value: 0x7f060008
+			public const int color_stock_invalido = 2131099656;
+			
+			// aapt resource value: 0x7f060009
+			public const int grisColor = 2131099657;
+			
+			// aapt resource value: 0x7f06000a
+			public const int primary = 2131099658;
+			
+			// aapt resource value: 0x7f06000b
+			public const int primaryMedium = 2131099659;
+			
+			// aapt resource value: 0x7f06000c
+			public const int rojoError = 2131099660;
+			
+			// aapt resource value: 0x7f06000d
+			public const int verdeBase = 2131099661;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
 		public partial class Dimension {
 			
 			// aapt resource value: 0x7f070000
@@ -1245,6 +1319,9 @@ namespace EvleZo {
 			
 			// aapt resource value: 0x7f080106
 			public const int ic_vol_type_tv_light = 2131230982;
+			
+			// aapt resource value: 0x7f080130
+			public const int icon = 2131231024;
 			
 			// aapt resource value: 0x7f080107
 			public const int Icon = 2131230983;
