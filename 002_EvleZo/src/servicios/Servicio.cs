@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.OS;
 using Android.Widget;
-using Plugin.CurrentActivity;
 using EvleZo.database;
 using System.Collections.Generic;
 using System.Linq;

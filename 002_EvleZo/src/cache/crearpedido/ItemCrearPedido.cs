@@ -1,4 +1,3 @@
-using EvleZo.ItemsControl;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
 using System.Collections.Generic;

@@ -17,7 +17,6 @@ using EvleZo.fragments;
 using EvleZo.interfaces;
 using EvleZo.models;
 using EvleZo.utils.adapters.adaptersDTOs;
-using EvleZo.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

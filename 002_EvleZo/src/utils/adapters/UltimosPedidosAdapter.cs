@@ -34,7 +34,7 @@ namespace EvleZo.utils.adapters
             _context = activity;
             // The mode is cached and read again on every NotifyDataSetChanged, so a mode change
             // shows after the next refresh.
-            modo = EvleZo.ConfiguracionManager.obtenerConfiguracion().Modo;
+            modo = EvleZo.utils.ConfiguracionManager.obtenerConfiguracion().Modo;
             Filter = new PedidoFilter(this);
         }
 
@@ -161,7 +161,7 @@ namespace EvleZo.utils.adapters
         /// </summary>
         public override void NotifyDataSetChanged()
         {
-            modo = EvleZo.ConfiguracionManager.obtenerConfiguracion().Modo;
+            modo = EvleZo.utils.ConfiguracionManager.obtenerConfiguracion().Modo;
             if (_context is MainActivity activity)
             {
                 activity.dataSetChanged();
