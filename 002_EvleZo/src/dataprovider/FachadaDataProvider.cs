@@ -294,7 +294,7 @@ namespace EvleZo.dataprovider
 							int i = 0;
 							foreach (int idProducto in productos)
 							{
-								stringErrorMessage += " " + contexto.ConsultarItemProducto(idProducto).Nombre;
+								stringErrorMessage += " " + contexto.ConsultarProductos(idProducto).Nombre;
 								if (i != productos.Count - 1)
 								{
 									stringErrorMessage += ",";
@@ -643,7 +643,7 @@ namespace EvleZo.dataprovider
 					}
 					else
 					{
-						idLocalPedido = contexto.ConsultarPedidos().Count + 1;
+						idLocalPedido = contexto.ConsultarPedidos().Select(p => p.IdPedido).DefaultIfEmpty().Max() + 1;
 						pedidoDB = new Pedidos();
 						ultimosPedidos = new UltimosPedidos();
 						esPedidoNuevo = true;
@@ -1497,9 +1497,9 @@ namespace EvleZo.dataprovider
 
         public static async Task<bool> SincronizarCategorias(Context activity)
         {
+            var dialog = new CargandoDialog(activity, "Sincronizando categorias ...");
             try
             {
-                var dialog = new CargandoDialog(activity, "Sincronizando categorias ...");
                 DataContext contexto = new DataContext();
                 contexto.VaciarTablaCategorias();
                 bool hayMasPaginas = true;
@@ -1531,6 +1531,7 @@ namespace EvleZo.dataprovider
             }
             catch (Exception ex)
             {
+                dialog.setProgress(100);
                 throw new Exception("Ocurrio un error al sincronizar las categorias - ERROR: " + ex.Message);
             }
         }
