@@ -572,7 +572,7 @@ namespace Android
             if (v.Visibility != ViewStates.Visible) return;
             var id = v.Id != View.NoId ? Res.Name("Id", v.Id) : null;
             var tag = id != null ? "[" + id + "]" : null;
-            if (v is TextView t) { if (t.Text != "" || tag != null) parts.Add((tag != null ? tag + " " : "") + "\"" + t.Text + "\""); }
+            if (v is TextView t) { if (t.Text != "" || tag != null) parts.Add((tag != null ? tag + " " : "") + "\"" + t.Text + "\"" + (v.Background is int tb ? " bg " + new Android.Graphics.Color(tb) : "")); }
             else if (v is NumberPicker np) parts.Add((tag ?? "[NumberPicker]") + " " + np.Value);
             else if (tag != null && !(v is ViewGroup)) parts.Add(tag);
             else if (tag != null && v.Background is int bg) parts.Add(tag + " bg " + new Android.Graphics.Color(bg));

@@ -474,7 +474,15 @@ namespace EvleZo.fragments
 
         public async void obtenerStockProducto( ItemProducto p)
             {
-        
+            try
+                {
+                p.Stock = await FachadaDataProvider.obtenerStockProducto( p.IdProducto, pedido.IdPedido, SessionManager.getSucursalID() );
+                actualizarVista();
+                }
+            catch ( Exception e )
+                {
+                new SimpleDialog( Activity, e.Message );
+                }
             }
 
         /// <summary>
@@ -532,8 +540,19 @@ namespace EvleZo.fragments
             actualizarVista();
             }
 
+        /// <summary>
+        /// The row whose picker changed counts with its new value, the others with their Cantidad,
+        /// in the order's currency.
+        /// </summary>
         public void onSpinnerValueChangeActualizarHeader( float newValue, long numeroProducto )
             {
+            float sumaTotal = 0;
+            foreach ( ProductoPedidoAdapterDTO producto in adapter._items )
+                {
+                float cantidad = producto.productoPedido.Numero == numeroProducto ? newValue : producto.productoPedido.Cantidad;
+                sumaTotal += cantidad * ( pedido.TipoMonedaId == ConfiguracionEnum.TIPO_MONEDA_PESOS_ID ? producto.productoPedido.PrecioUnitarioPesos : producto.productoPedido.PrecioUnitarioDolares );
+                }
+            textViewTotalInfoCrearPedido.Text = String.Format( "{0:n}", sumaTotal );
             }
 
         /// <summary>
@@ -925,11 +944,11 @@ namespace EvleZo.fragments
                     {
                     if(config.TipoCambio == ConfiguracionEnum.TIPO_CAMBIO_PESOS)
                         {
-                        intent.PutExtra( WizardActivity.ID_MONEDA_PARAM, ConfiguracionEnum.TIPO_MONEDA_PESOS_ID );
+                        intent.PutExtra( WizardActivity.ID_MONEDA_PARAM, ConfiguracionEnum.TIPO_MONEDA_PESOS_ID.ToString() );
                         }
                     else if(config.TipoCambio == ConfiguracionEnum.TIPO_CAMBIO_DOLARES )
                         {
-                        intent.PutExtra( WizardActivity.ID_MONEDA_PARAM, ConfiguracionEnum.TIPO_MONEDA_DOLARES_ID );
+                        intent.PutExtra( WizardActivity.ID_MONEDA_PARAM, ConfiguracionEnum.TIPO_MONEDA_DOLARES_ID.ToString() );
                         }
                     }
                 }
@@ -937,8 +956,7 @@ namespace EvleZo.fragments
                 {
                 intent.PutExtra( WizardActivity.ID_MONEDA_PARAM, pedido.TipoMonedaId.ToString() );
                 }
-            // The wizard receives these counts and ids as strings, and the configured currency ids
-            // as ints.
+            // The wizard receives these counts and ids as strings, as it does the currency ids.
             intent.PutExtra( WizardActivity.CANT_PRODUCTOS_AGREGADOS, adapter._items.Count.ToString() );
             intent.PutExtra( WizardActivity.ID_PEDIDO_PARAM, pedido.IdPedido.ToString() );
             intent.PutExtra( WizardActivity.ID_SUCURSAL_PARAM, pedido.SucursalId.ToString() );

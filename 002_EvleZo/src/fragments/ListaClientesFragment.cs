@@ -5,6 +5,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using EvleZo.cache.seleccionarcliente;
+using EvleZo.database;
 using EvleZo.dataprovider;
 using EvleZo.interfaces;
 using EvleZo.utils;
@@ -54,6 +55,22 @@ namespace EvleZo.fragments
                 {
                     // The list has no header, so the position is the adapter index.
                     ItemListaClientes cliente = adapter._items[e.Position];
+                    // The pick is kept with its time, so the list opens with the latest picks
+                    // first (online Total mode lists only these).
+                    using (DataContext db = new DataContext())
+                    {
+                        ItemListaClientes guardado = db.ConsultarItemListaClientes(cliente.IdCliente);
+                        cliente.FechaSeleccionado = DateTime.Now;
+                        if (guardado == null)
+                        {
+                            db.Insertar(cliente);
+                        }
+                        else
+                        {
+                            cliente.Id = guardado.Id;
+                            db.Actualizar(cliente);
+                        }
+                    }
                     Bundle bundle = new Bundle();
                     bundle.PutInt("idCliente", cliente.IdCliente);
                     bundle.PutString("nombreCliente", cliente.Nombre);

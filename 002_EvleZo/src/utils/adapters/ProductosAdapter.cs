@@ -237,12 +237,11 @@ namespace EvleZo.utils.adapters
 
                 if (_adapter._originalData != null && _adapter._originalData.Any())
                 {
-                    // The item name is lowercased but the constraint is not, so a query with
-                    // capitals matches nothing. For example, "pan" matches "Pan dulce" but "Pan"
-                    // does not.
+                    // Both the item name and the constraint are lowercased, so "Pan" and "pan"
+                    // both match "Pan dulce".
                     results.AddRange(
                     _adapter._originalData.Where(
-                        Producto => (Producto.elemento != null && (Producto.elemento.Nombre.ToLower().Contains(constraint.ToString())))));
+                        Producto => (Producto.elemento != null && (Producto.elemento.Nombre.ToLower().Contains(constraint.ToString().ToLower())))));
                 }
 
                 // Items are converted to Java objects so that they can travel inside

@@ -184,8 +184,8 @@ namespace EvleZo.utils.adapters
             }
 
             /// <summary>
-            /// Matches the constraint against the order Id as text. For example, "12" matches Ids
-            /// 12 and 312.
+            /// Matches the constraint against the order's IdPedido as text (Id is the local row id
+            /// once cached). For example, "12" matches ids 12 and 312.
             /// </summary>
             protected override FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
             {
@@ -202,7 +202,7 @@ namespace EvleZo.utils.adapters
                 {
                     results.AddRange(
                         _adapter._originalData.Where(
-                            Producto => (Producto.Id.ToString().ToLower().Contains(constraint.ToString()))));
+                            Producto => (Producto.IdPedido.ToString().ToLower().Contains(constraint.ToString()))));
                 }
 
                 returnObj.Values = FromArray(results.Select(r => r.ToJavaObject()).ToArray());
