@@ -541,18 +541,22 @@ namespace EvleZo.fragments
             }
 
         /// <summary>
-        /// The row whose picker changed counts with its new value, the others with their Cantidad,
-        /// in the order's currency.
+        /// The header total is computed as actualizarHeader does, with the row whose picker changed
+        /// counting its new value; that row keeps its confirmed Cantidad afterwards. The call made
+        /// while loading names no row and changes nothing.
         /// </summary>
         public void onSpinnerValueChangeActualizarHeader( float newValue, long numeroProducto )
             {
-            float sumaTotal = 0;
-            foreach ( ProductoPedidoAdapterDTO producto in adapter._items )
+            ProductoPedidoAdapterDTO fila = adapter._items.Find( p => p.productoPedido.Numero == numeroProducto );
+            if ( fila == null )
                 {
-                float cantidad = producto.productoPedido.Numero == numeroProducto ? newValue : producto.productoPedido.Cantidad;
-                sumaTotal += cantidad * ( pedido.TipoMonedaId == ConfiguracionEnum.TIPO_MONEDA_PESOS_ID ? producto.productoPedido.PrecioUnitarioPesos : producto.productoPedido.PrecioUnitarioDolares );
+                return;
                 }
-            textViewTotalInfoCrearPedido.Text = String.Format( "{0:n}", sumaTotal );
+            ItemProducto producto = fila.productoPedido;
+            float cantidadConfirmada = producto.Cantidad;
+            producto.Cantidad = newValue;
+            actualizarHeader();
+            producto.Cantidad = cantidadConfirmada;
             }
 
         /// <summary>
