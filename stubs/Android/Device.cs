@@ -412,14 +412,6 @@ namespace Android
         /// <summary>Runs f on the UI thread and returns its result.</summary>
         public static T Invoke<T>(Func<T> f) => Ui.Invoke(f);
 
-        /// <summary>Waits until the app is idle; false after Timeout. Throws Crash if the app crashed.</summary>
-        public static bool WaitIdle()
-        {
-            bool idle = Ui.WaitIdle(Timeout);
-            ThrowCrash();
-            return idle;
-        }
-
         /// <summary>Runs one console command on the UI thread, waits until idle, returns the screen.
         /// A bad command or unknown id throws ArgumentException; an app crash throws Crash.</summary>
         public static string Run(string command)
