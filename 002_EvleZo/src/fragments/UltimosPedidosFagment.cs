@@ -74,6 +74,7 @@ namespace EvleZo.fragments
             try
             {
                 adapter._items = await FachadaDataProvider.ListarUltimosPedidos(SessionManager.getUserID(), true);
+                adapter._originalData = null;
                 adapter.NotifyDataSetChanged();
             }
             catch (Exception e)

@@ -21,10 +21,10 @@ namespace EvleZo.utils.adapters
     {
         public List<ItemListaUltimosPedidos> _items { get; set; }
         /// <summary>
-        /// Filled with the unfiltered list on the first search and used as the source for every
-        /// later search.
+        /// Filled with the unfiltered list on the first search after each load and used as the
+        /// source for every later search.
         /// </summary>
-        private List<ItemListaUltimosPedidos> _originalData;
+        public List<ItemListaUltimosPedidos> _originalData;
         private readonly Activity _context;
         private string modo;
 
