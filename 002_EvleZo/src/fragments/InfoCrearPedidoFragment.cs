@@ -774,7 +774,7 @@ namespace EvleZo.fragments
                 p.estaExpandido = false;
                 }
 
-            adapter.NotifyDataSetChanged();
+            actualizarVista();
             }
 
         public void AgregarObservacion()
