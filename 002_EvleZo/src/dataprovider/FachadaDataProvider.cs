@@ -265,7 +265,7 @@ namespace EvleZo.dataprovider
 						utlimospedidos.Numero = dtoIdNumero.Numero;
                         contexto.Insertar(utlimospedidos);
 						pedido.Numero = dtoIdNumero.Numero;
-						pedido.Id = dtoIdNumero.Id;
+						pedido.IdPedido = dtoIdNumero.Id;
                         contexto.Insertar(pedido);
 					}
                     cantRegistrosPersistidos++;
