@@ -102,9 +102,16 @@ public class OfflineTests : PruebaEvleZo
         Assert.Matches(@"""1003"".*""ENVIADO""", Run("tap menu_online"));
 
         Run("tap menu_offline");
+        Run(NuevoPedido(1, 5));
         Run(NuevoPedido(4, 50));
-        Assert.Contains("Ocurrio un error al sincronizar el pedido de Id 1 - ERROR: No hay stock para el producto: Martillo carpintero 500 g",
-            Run("tap menu_sync_pedidos"));
+        string pantalla = Run("tap menu_sync_pedidos");
+        Assert.Contains("Ocurrio un error al sincronizar el pedido de Id 2 - ERROR: No hay stock para el producto: Martillo carpintero 500 g", pantalla);
+        Run("ok", "row lwListaPedidos " + Fila(pantalla, "2"), "tap action_anular_pedido");
+        pantalla = Run("tap menu_sync_pedidos");
+        Assert.DoesNotContain("dialog:", pantalla);
+        using (var datos = Datos())
+            Assert.Empty(datos.ConsultarPedidos());
+        Assert.Single(Regex.Matches(Run("tap menu_online"), "\"1004\""));
     }
 
     [Fact]

@@ -56,9 +56,13 @@ public class PedidosTests : PruebaEvleZo
 
         Run("search ");
         await Post("jperez:1234", "/anularpedido", "Id", "2");
+        await Post("jperez:1234", "/guardarpedido", "jdata", "{\"IdCliente\":3,\"SucursalId\":1,\"TipoMonedaId\":1,\"IdEmpleado\":7,\"Productos\":[{\"IdProducto\":4,\"Cantidad\":1}]}");
         Assert.DoesNotContain("\"1002\"", Run("pull swiperefresher"));
+        Assert.Contains("\"1003\"", Run("search 3"));
+        pantalla = Run("search ");
+        Assert.InRange(pantalla.IndexOf("\"1003\""), 0, pantalla.IndexOf("\"1001\""));
 
-        pantalla = Run("row lwListaPedidos 1");
+        pantalla = Run("row lwListaPedidos 2");
         Assert.Contains("Ferretería El Tornillo - 30-71234567-1", pantalla);
         Assert.Contains("\"Tornillo autorroscante 8 x 25 mm\" [textViewCantidadProductoPedido] \"100\"", pantalla);
         Assert.Contains("\"Tarugo de nylon 8 mm\" [textViewCantidadProductoPedido] \"20\"", pantalla);
@@ -121,6 +125,7 @@ public class PedidosTests : PruebaEvleZo
         Assert.Contains("[textViewStockItemProductoPedido] \"8\" [textViewPrecioUnitarioItemProductoPedidoLabel] \"Precio unitario: $\"", pantalla);
         Assert.Contains("[TextView_total_info_crear_pedido] TextView \"74,000.", Run("pick numberPickerCantidadProducto@1 4"));
         Assert.Contains("\"Martillo carpintero 500 g\" [textViewCantidadProductoPedido] \"4\"", Run("tap imageButtonDoneListaProductosCrearPedido@1"));
+        Assert.Contains("[TextView_total_info_crear_pedido] TextView \"74,000.", Run("row " + Productos + " 1", "pick numberPickerCantidadProducto@1 2", "back"));
 
         Assert.Contains("[imageButtonDelete]", Run("holdrow " + Productos + " 2"));
         pantalla = Run("tap imageButtonDelete");
