@@ -14,7 +14,6 @@ namespace Android.App
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
         public string Icon { get; set; }
-        public string Theme { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
     }
@@ -27,15 +26,14 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
         public string[] Actions { get; }
-        public string[] Categories { get; set; }
     }
 
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
-    public enum StartCommandResult { Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
+    public enum StartCommandResult { Sticky = 1 }
 
     [Flags]
-    public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+    public enum StartCommandFlags { }
 
     public class Application : ContextWrapper
     {
@@ -90,14 +88,6 @@ namespace Android.App
             LayoutInflater.Inflate(layoutResID, Decor, true);
         }
 
-        public void SetContentView(View view)
-        {
-            Decor.RemoveAllViews();
-            Decor.AddView(view);
-        }
-
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 
         public void StartActivityForResult(Intent intent, int requestCode) => Tasks.Start(this, intent, requestCode);
@@ -114,8 +104,6 @@ namespace Android.App
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-
-        public void InvalidateOptionsMenu() => Tasks.CreateMenu(this);
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
@@ -151,25 +139,18 @@ namespace Android.App
     public class Dialog : Java.Lang.Object
     {
         internal bool Cancelable = true;
-        internal string TitleText;
 
         public Dialog(Context context) { Context = context; }
 
         public Context Context { get; }
 
-        public bool IsShowing => Dialogs.IsShowing(this);
-
         public void Show() => Dialogs.Show(this);
 
         public void Dismiss() => Dialogs.Dismiss(this);
 
-        public void Hide() => Dialogs.Dismiss(this);
-
         public void Cancel() => Dialogs.Dismiss(this);
 
         public void SetCancelable(bool flag) { Cancelable = flag; }
-
-        public void SetTitle(string title) { TitleText = title; }
     }
 
     public class AlertDialog : Dialog
@@ -184,32 +165,9 @@ namespace Android.App
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) { Buttons[-1] = (text, handler); }
 
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) { Buttons[-2] = (text, handler); }
-
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) { Buttons[-3] = (text, handler); }
-
-        public class Builder : Java.Lang.Object
-        {
-            readonly AlertDialog dialog;
-
-            public Builder(Context context) { dialog = new AlertDialog(context); }
-
-            public Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
-
-            public Builder SetMessage(string message) { dialog.SetMessage(message); return this; }
-
-            public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton(text, handler); return this; }
-
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton2(text, handler); return this; }
-
-            public AlertDialog Create() => dialog;
-
-            public AlertDialog Show() { dialog.Show(); return dialog; }
-        }
     }
 
-    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+    public enum ProgressDialogStyle { Horizontal = 1 }
 
     public class ProgressDialog : AlertDialog
     {

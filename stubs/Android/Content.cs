@@ -45,8 +45,6 @@ namespace Android.Content
 
         public virtual ComponentName StartService(Intent service) => Services.Start(service);
 
-        public virtual bool StopService(Intent service) => Services.Stop(service);
-
         public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) => Services.Bind(this, service, conn, flags);
 
         public virtual void UnbindService(IServiceConnection conn) => Services.Unbind(conn);
@@ -57,10 +55,10 @@ namespace Android.Content
         public Context BaseContext => Application.Context;
     }
 
-    public enum FileCreationMode { Private = 0, Append = 32768 }
+    public enum FileCreationMode { Private = 0 }
 
     [Flags]
-    public enum Bind { None = 0, AutoCreate = 1, DebugUnbind = 2, NotForeground = 4 }
+    public enum Bind { AutoCreate = 1 }
 
     public class ComponentName : Java.Lang.Object
     {
@@ -84,8 +82,6 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         internal readonly Dictionary<string, object> Extras = new Dictionary<string, object>();
-
-        public Intent() { }
 
         public Intent(Context packageContext, Type type) { Component = type; }
 
@@ -174,7 +170,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Portrait = 1 }
 }
 
 namespace Android.Content.Res
@@ -222,8 +218,6 @@ namespace Android.OS
     {
         public Handler() { }
 
-        public bool Post(Action action) { Ui.Enqueue(action, 0, this); return true; }
-
         public bool PostDelayed(Action action, long delayMillis) { Ui.Enqueue(action, delayMillis, this); return true; }
 
         public void RemoveCallbacksAndMessages(Java.Lang.Object token) { Ui.Cancel(this); }
@@ -236,11 +230,6 @@ namespace Android.Graphics
     {
         readonly int argb;
         public Color(int argb) { this.argb = argb; }
-        public byte A => (byte)(argb >> 24);
-        public byte R => (byte)(argb >> 16);
-        public byte G => (byte)(argb >> 8);
-        public byte B => (byte)argb;
-        public int ToArgb() => argb;
         public static implicit operator int(Color c) => c.argb;
         public override string ToString() => "#" + ((uint)argb).ToString("X8");
     }
@@ -255,7 +244,7 @@ namespace Android.Util
 
 namespace Android.Text
 {
-    public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, NumberFlagDecimal = 8192 }
+    public enum InputTypes { Null = 0, ClassText = 1 }
 
     public interface IInputFilter : Android.Runtime.IJavaObject { }
 

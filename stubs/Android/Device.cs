@@ -312,8 +312,6 @@ namespace Android
             return new ComponentName(null, t);
         }
 
-        internal static bool Stop(Intent intent) => Ui.Invoke(() => running.Remove(intent.Component));
-
         internal static bool Bind(Context from, Intent intent, IServiceConnection conn, Bind flags)
         {
             var t = intent.Component;
@@ -352,8 +350,6 @@ namespace Android
 
         internal static Dialog Top => Seen.LastOrDefault();
 
-        internal static bool IsShowing(Dialog d) => Showing.Contains(d);
-
         internal static void Show(Dialog d)
         {
             if (!(d.Context is Activity a) || !Tasks.IsAlive(a))
@@ -381,7 +377,6 @@ namespace Android
         }
 
         static readonly SortedDictionary<int, Notification> notifications = new SortedDictionary<int, Notification>();
-        static readonly List<string> toasts = new List<string>();
 
         /// <summary>Folder with layout/, menu/, values/ (env DEVICE_RESOURCES, default ./Resources beside the program).</summary>
         public static string ResourcesDir { get; set; } = Environment.GetEnvironmentVariable("DEVICE_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -462,7 +457,7 @@ namespace Android
             catch (Crash e) { return "! " + e.Message + Environment.NewLine + e.InnerException; }
         }
 
-        /// <summary>Finishes every activity, stops services, clears dialogs, notifications, toasts and pending callbacks.</summary>
+        /// <summary>Finishes every activity, stops services, clears dialogs, notifications and pending callbacks.</summary>
         public static void Reset()
         {
             Ui.Invoke(() =>
@@ -472,7 +467,6 @@ namespace Android
                 Services.Clear();
                 Dialogs.Showing.Clear();
                 lock (notifications) notifications.Clear();
-                lock (toasts) toasts.Clear();
                 SharedPreferences.Forget();
                 return 0;
             });
@@ -480,9 +474,7 @@ namespace Android
 
         internal static void Notify(int id, Notification n) { lock (notifications) notifications[id] = n; }
 
-        internal static void Toast(string text) { lock (toasts) toasts.Add(text); }
-
-        /// <summary>The screen as text: activity and title, visible views with an id, list rows, menu, dialogs, notifications, toasts.</summary>
+        /// <summary>The screen as text: activity and title, visible views with an id, list rows, menu, dialogs, notifications.</summary>
         public static string Screen() => Ui.Invoke(() =>
         {
             var sb = new StringBuilder();
@@ -502,7 +494,6 @@ namespace Android
             {
                 var ad = d as AlertDialog;
                 sb.Append("dialog: " + (d is ProgressDialog ? "ProgressDialog" : "AlertDialog"));
-                if (d.TitleText != null) sb.Append(" \"" + d.TitleText + "\"");
                 if (ad?.Message != null) sb.Append(" \"" + ad.Message + "\"");
                 if (d is ProgressDialog p && !p.Indeterminate) sb.Append(" " + p.Progress + "/" + p.Max);
                 if (ad != null)
@@ -511,11 +502,6 @@ namespace Android
             }
             lock (notifications)
                 foreach (var n in notifications) sb.AppendLine("notification " + n.Key + ": \"" + n.Value.Title + "\" \"" + n.Value.Text + "\"");
-            lock (toasts)
-            {
-                foreach (var t in toasts) sb.AppendLine("toast: \"" + t + "\"");
-                toasts.Clear();
-            }
             return sb.ToString().TrimEnd('\n', '\r');
         });
 

@@ -21,7 +21,6 @@ namespace Android
 
         public sealed class Layout
         {
-            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
@@ -93,7 +92,7 @@ namespace Android
 
         static XElement Layout(int id)
         {
-            if (id == Resource.Layout.SimpleSpinnerItem || id == Resource.Layout.SimpleSpinnerDropDownItem || id == Resource.Layout.SimpleListItem1)
+            if (id == Resource.Layout.SimpleSpinnerItem || id == Resource.Layout.SimpleSpinnerDropDownItem)
                 return new XElement("TextView", new XAttribute(A + "id", "@android:id/text1"));
             return File("layout", Name("Layout", id) ?? throw new ArgumentException("Resource not found: layout 0x" + id.ToString("x")));
         }

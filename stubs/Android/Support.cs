@@ -12,12 +12,10 @@ namespace Android.Support.V4.App
 {
     public class Fragment : Java.Lang.Object
     {
-        internal FragmentManager Manager;
         internal FragmentActivity Host;
         internal string TagName;
         internal int ContainerId;
         internal bool Added, Created;
-        FragmentManager child;
 
         public Fragment() { }
 
@@ -29,15 +27,7 @@ namespace Android.Support.V4.App
 
         public Android.Views.View View { get; internal set; }
 
-        public string Tag => TagName;
-
-        public bool IsAdded => Added;
-
         public bool IsVisible => Added && View != null && View.Window != null && View.Visibility == ViewStates.Visible;
-
-        public FragmentManager FragmentManager => Manager;
-
-        public FragmentManager ChildFragmentManager => child ?? (child = new FragmentManager(Host, this));
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
 
@@ -91,10 +81,6 @@ namespace Android.Support.V4.App
             return any;
         }
 
-        public void PopBackStack() => Ui.Enqueue(() => PopBackStackImmediate(), 0, null);
-
-        public void PopBackStack(string name, int flags) => Ui.Enqueue(() => PopBackStackImmediate(name, flags), 0, null);
-
         public bool PopBackStackImmediate() => PopBackStackImmediate(null, 0);
 
         // Android's rule: the top entry for no name; with a name, every entry above the newest one of that name (and it, inclusive).
@@ -132,7 +118,6 @@ namespace Android.Support.V4.App
 
         internal void AddFragment(Fragment f, int containerId, string tag)
         {
-            f.Manager = this;
             f.Host = host;
             if (tag != null) f.TagName = tag;
             f.ContainerId = containerId;
@@ -188,15 +173,7 @@ namespace Android.Support.V4.App
 
         internal IEnumerable<Fragment> Fragments => ops.Select(o => o.Fragment).Concat(removed.Select(r => r.Fragment));
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op('a', containerViewId, fragment, tag);
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op('a', containerViewId, fragment, null);
-
         public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', containerViewId, fragment, tag);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op('r', containerViewId, fragment, null);
-
-        public FragmentTransaction Remove(Fragment fragment) => Op('d', 0, fragment, null);
 
         public FragmentTransaction AddToBackStack(string name) { toBackStack = true; Name = name; return this; }
 
@@ -209,8 +186,6 @@ namespace Android.Support.V4.App
             manager.Enqueue(this);
             return toBackStack ? manager.Stack.Count : -1;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
 
         FragmentTransaction Op(char op, int container, Fragment fragment, string tag)
         {

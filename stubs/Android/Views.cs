@@ -1,4 +1,4 @@
-// Stands in for Android.Views (+ .InputMethods, .Animations) of Mono.Android: the view tree, inflaters and menus.
+// Stands in for Android.Views (+ .InputMethods) of Mono.Android: the view tree, inflaters and menus.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,7 @@ namespace Android.Views
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
     [Flags]
-    public enum SoftInput { StateUnspecified = 0, AdjustResize = 16, AdjustPan = 32 }
+    public enum SoftInput { AdjustResize = 16, AdjustPan = 32 }
 
     public class ContextThemeWrapper : ContextWrapper { }
 
@@ -63,8 +63,6 @@ namespace Android.Views
         public IBinder WindowToken => Window?.Token;
 
         public void SetBackgroundColor(Color color) { Background = color; }
-
-        public void StartAnimation(Animations.Animation animation) { }
 
         public bool RequestFocus()
         {
@@ -132,8 +130,6 @@ namespace Android.Views
         public ViewGroup(Context context) : base(context) { }
 
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public int ChildCount => Children.Count;
 
@@ -231,13 +227,13 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum ImeAction { ImeNull = 0, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
+    public enum ImeAction { Done = 6 }
 
     [Flags]
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum HideSoftInputFlags { None = 0 }
 
     [Flags]
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ShowFlags { Implicit = 1 }
 
     // There is no keyboard on this device: showing or hiding it only reports whether a window is there.
     public class InputMethodManager : Java.Lang.Object
@@ -245,15 +241,5 @@ namespace Android.Views.InputMethods
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => windowToken != null;
 
         public bool ShowSoftInput(View view, ShowFlags flags) => view?.WindowToken != null;
-    }
-}
-
-namespace Android.Views.Animations
-{
-    public class Animation : Java.Lang.Object { }
-
-    public static class AnimationUtils
-    {
-        public static Animation LoadAnimation(Context context, int id) => new Animation();
     }
 }

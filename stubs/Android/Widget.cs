@@ -1,4 +1,4 @@
-// Stands in for Android.Widget of Mono.Android: text, buttons, layouts, spinners, lists, adapters, filters and toasts.
+// Stands in for Android.Widget of Mono.Android: text, buttons, layouts, spinners, lists, adapters and filters.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,8 +21,6 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
 
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
         public string Text
         {
@@ -75,8 +73,6 @@ namespace Android.Widget
 
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
         public void SetSelection(int index)
         {
             if (index < 0 || index > Text.Length) throw new IndexOutOfRangeException("setSelection(" + index + ") out of range: " + Text.Length);
@@ -88,8 +84,6 @@ namespace Android.Widget
         public Button(Context context) : base(context) { }
 
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
     public class ImageView : View
@@ -115,8 +109,6 @@ namespace Android.Widget
         public LinearLayout(Context context) : base(context) { }
 
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
     public class FrameLayout : ViewGroup
@@ -124,8 +116,6 @@ namespace Android.Widget
         public FrameLayout(Context context) : base(context) { }
 
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
     }
 
     public class NumberPicker : LinearLayout
@@ -254,8 +244,6 @@ namespace Android.Widget
         public override Java.Lang.Object GetItem(int position) => objects[position] as Java.Lang.Object ?? new Java.Lang.JavaString(objects[position]?.ToString());
 
         public override long GetItemId(int position) => position;
-
-        public void SetDropDownViewResource(int resource) { }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -452,8 +440,6 @@ namespace Android.Widget
             }
         }
 
-        public int HeaderViewsCount => Headers.Count;
-
         public void AddHeaderView(View v) { Headers.Add(v); Invalidate(); }
 
         public override Java.Lang.Object GetItemAtPosition(int position) => position < Headers.Count ? null : adapter?.GetItem(position - Headers.Count);
@@ -485,18 +471,5 @@ namespace Android.Widget
                 AddView(v);
             }
         }
-    }
-
-    public enum ToastLength { Short = 0, Long = 1 }
-
-    public class Toast : Java.Lang.Object
-    {
-        readonly string text;
-
-        Toast(string text) { this.text = text; }
-
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-
-        public void Show() => Device.Toast(text);
     }
 }

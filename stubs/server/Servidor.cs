@@ -115,7 +115,6 @@ public static partial class Servidor
         app.MapPost("/version", async (HttpRequest r) =>
         {
             string version = (await r.ReadFormAsync())["version"];
-            if (string.IsNullOrEmpty(version)) version = r.Headers["AppVersion"];
             return new { result = Version.TryParse(Completa(version), out var enviada) && enviada >= Version.Parse(Completa(versionMinima)) };
         });
         app.MapGet("/login/{usuario}/{password}", (string usuario, string password) =>
