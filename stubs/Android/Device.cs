@@ -497,7 +497,7 @@ namespace Android
                 if (ad?.Message != null) sb.Append(" \"" + ad.Message + "\"");
                 if (d is ProgressDialog p && !p.Indeterminate) sb.Append(" " + p.Progress + "/" + p.Max);
                 if (ad != null)
-                    foreach (var b in ad.Buttons) sb.Append(" [" + (b.Key == -1 ? "ok" : b.Key == -2 ? "cancel" : "neutral") + ": " + b.Value.Text + "]");
+                    foreach (var b in ad.Buttons) sb.Append(" [" + (b.Key == -1 ? "ok" : "cancel") + ": " + b.Value.Text + "]");
                 sb.AppendLine();
             }
             lock (notifications)

@@ -40,7 +40,7 @@ namespace Android.Support.V4.App
     {
         FragmentManager manager;
 
-        public FragmentManager SupportFragmentManager => manager ?? (manager = new FragmentManager(this, null));
+        public FragmentManager SupportFragmentManager => manager ?? (manager = new FragmentManager(this));
 
         public override void OnBackPressed()
         {
@@ -52,12 +52,11 @@ namespace Android.Support.V4.App
     {
         public const int PopBackStackInclusive = 1;
         readonly FragmentActivity host;
-        readonly Fragment parent;
         readonly List<Fragment> added = new List<Fragment>();
         internal readonly List<FragmentTransaction> Stack = new List<FragmentTransaction>();
         readonly List<FragmentTransaction> pending = new List<FragmentTransaction>();
 
-        internal FragmentManager(FragmentActivity host, Fragment parent) { this.host = host; this.parent = parent; }
+        internal FragmentManager(FragmentActivity host) { this.host = host; }
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
@@ -131,7 +130,7 @@ namespace Android.Support.V4.App
             ViewGroup container = null;
             if (containerId != 0)
             {
-                container = (parent == null ? host.Decor : parent.View)?.FindViewById<ViewGroup>(containerId)
+                container = host.Decor?.FindViewById<ViewGroup>(containerId)
                     ?? throw new ArgumentException("No view found for id " + Res.IdName(containerId) + " for fragment " + f.GetType().Name);
             }
             var view = f.OnCreateView(host.LayoutInflater, container, null);
@@ -163,7 +162,7 @@ namespace Android.Support.V4.App
     public class FragmentTransaction : Java.Lang.Object, FragmentManager.IBackStackEntry
     {
         readonly FragmentManager manager;
-        readonly List<(char Op, int Container, Fragment Fragment, string Tag)> ops = new List<(char, int, Fragment, string)>();
+        readonly List<(int Container, Fragment Fragment, string Tag)> ops = new List<(int, Fragment, string)>();
         readonly List<(int Op, Fragment Fragment)> removed = new List<(int, Fragment)>();
         bool toBackStack, committed;
 
@@ -173,7 +172,12 @@ namespace Android.Support.V4.App
 
         internal IEnumerable<Fragment> Fragments => ops.Select(o => o.Fragment).Concat(removed.Select(r => r.Fragment));
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', containerViewId, fragment, tag);
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
+        {
+            if (fragment == null) throw new ArgumentNullException(nameof(fragment));
+            ops.Add((containerViewId, fragment, tag));
+            return this;
+        }
 
         public FragmentTransaction AddToBackStack(string name) { toBackStack = true; Name = name; return this; }
 
@@ -187,26 +191,17 @@ namespace Android.Support.V4.App
             return toBackStack ? manager.Stack.Count : -1;
         }
 
-        FragmentTransaction Op(char op, int container, Fragment fragment, string tag)
-        {
-            if (fragment == null) throw new ArgumentNullException(nameof(fragment));
-            ops.Add((op, container, fragment, tag));
-            return this;
-        }
-
         internal void Run()
         {
             if (toBackStack) manager.Stack.Add(this);
             for (int i = 0; i < ops.Count; i++)
             {
                 var o = ops[i];
-                if (o.Op == 'd') { manager.RemoveFragment(o.Fragment); removed.Add((i, o.Fragment)); continue; }
-                if (o.Op == 'r')
-                    foreach (var old in manager.In(o.Container))
-                    {
-                        removed.Add((i, old));
-                        manager.RemoveFragment(old);
-                    }
+                foreach (var old in manager.In(o.Container))
+                {
+                    removed.Add((i, old));
+                    manager.RemoveFragment(old);
+                }
                 manager.AddFragment(o.Fragment, o.Container, o.Tag);
             }
         }
@@ -217,7 +212,7 @@ namespace Android.Support.V4.App
             for (int i = ops.Count - 1; i >= 0; i--)
             {
                 var o = ops[i];
-                if (o.Op != 'd') manager.RemoveFragment(o.Fragment);
+                manager.RemoveFragment(o.Fragment);
                 foreach (var r in removed.Where(r => r.Op == i)) manager.AddFragment(r.Fragment, r.Fragment.ContainerId, null);
             }
             removed.Clear();
