@@ -178,7 +178,8 @@ namespace Android
             return result;
         }
 
-        // Idle: nothing running or due soon, no async void of the UI pending, no filter running, no HTTP request in flight.
+        // Idle: nothing running or due soon, no async void of the UI pending, no filter running, no HTTP request in flight,
+        // and no thread-pool work waiting to start (HttpClient starts a request there, before it reports it).
         static bool Idle()
         {
             long now = Now;
@@ -187,7 +188,8 @@ namespace Android
                 if (running || items.Any(i => !i.Ctx.Dead && i.Due <= now + Window)) return false;
                 if (now - httpStop < Window && lastPost < httpStop) return false;
             }
-            return Volatile.Read(ref Main.Pending) <= 0 && Volatile.Read(ref Main.Work) <= 0 && Volatile.Read(ref http) <= 0;
+            return Volatile.Read(ref Main.Pending) <= 0 && Volatile.Read(ref Main.Work) <= 0 && Volatile.Read(ref http) <= 0
+                && ThreadPool.PendingWorkItemCount == 0;
         }
 
         internal static bool WaitIdle(TimeSpan timeout)
