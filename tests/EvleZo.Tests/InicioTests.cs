@@ -49,6 +49,8 @@ public class InicioTests : PruebaEvleZo
         Assert.Contains("Los campos Usuario, Password y Sucursal son requeridos.", Run("tap loginButton"));
         Assert.Contains("Usuario o contraseña incorrecto.",
             Run("ok", "type usernameEditText jperez", "type passwordEditText mala", "tap loginButton"));
+        // The password reaches the server whole, "#" included.
+        Assert.Contains("Usuario o contraseña incorrecto.", Run("ok", "type passwordEditText 1234#", "tap loginButton"));
 
         pantalla = Run("ok", "type passwordEditText 1234", "tap loginButton");
         Assert.Contains("== MainActivity", pantalla);

@@ -69,7 +69,7 @@ namespace EvleZo.dataprovider
             try
             {
                 SessionManager.guardarUsuario(username, password);
-                var response = await HttpUtils.GetJSON("/login/" + username + "/" + password);
+                var response = await HttpUtils.GetJSON("/login/" + Uri.EscapeDataString(username) + "/" + Uri.EscapeDataString(password));
                 JObject result = JObject.Parse(response);
                 int id = (int)result["Id"];
                 string nombreEmpleado= (string)result["NombreEmpleado"];
