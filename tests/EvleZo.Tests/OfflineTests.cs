@@ -70,6 +70,7 @@ public class OfflineTests : PruebaEvleZo
         string pantalla = Run("back", "tap imageButtonAdd", "search tor");
         Assert.Contains("Destornillador Phillips PH2", pantalla);
         Assert.DoesNotContain("Martillo", pantalla);
+        Assert.Contains("Martillo", Run("pull refresher"));
     }
 
     [Fact]

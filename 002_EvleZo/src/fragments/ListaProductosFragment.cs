@@ -163,9 +163,25 @@ namespace EvleZo.fragments
                     }
                 }
 
+                if (this.idCategoria == 0 && this.idMarca == 0 && this.idCliente == 0)
+                {
+                    List<ItemProducto> listaItemProducto = await dataprovider.FachadaDataProvider.ObtenerProductos(
+                        "",
+                        this.idMoneda,
+                        this.idSucursal,
+                        this.idPedido
+                    );
+                    foreach (ItemProducto itemProducto in listaItemProducto)
+                    {
+                        listaProductosAdapter.Add(new ProductoAdapterDTO(itemProducto));
+                    }
+                }
+
                 // The list is swapped in whole without calling onDataSetChanged, so the empty-list
-                // panel keeps the visibility set by the first load.
+                // panel keeps the visibility set by the first load. The search source is dropped,
+                // so done and the next search read the reloaded rows.
                 adapter._items = listaProductosAdapter;
+                adapter._originalData = null;
                 adapter.NotifyDataSetChanged();
             }
             catch (System.Exception ex)
