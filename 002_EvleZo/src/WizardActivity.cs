@@ -196,7 +196,7 @@ namespace EvleZo
 
 		/// <summary>
 		/// Pops everything above the last entry named nombreFragment, leaving it on top. If the
-		/// name is missing or already on top, position stays -1.
+		/// name is missing or already on top, position stays -1 and nothing is popped.
 		/// </summary>
 		public void retroceder(String nombreFragment)
 		{
@@ -215,6 +215,10 @@ namespace EvleZo
 				}
 			}
 
+			if (position == -1)
+			{
+				return;
+			}
 			Android.Support.V4.App.FragmentManager.IBackStackEntry backEntry =
 					SupportFragmentManager.GetBackStackEntryAt(position);
 			SupportFragmentManager.PopBackStackImmediate(backEntry.Name,

@@ -83,6 +83,8 @@ public class PedidosTests : PruebaEvleZo
         Assert.Contains("[TextView_fecha_info_crear_pedido] TextView \"" + DateTime.Now.ToString("dd-MM-yyyy") + "\"", pantalla);
 
         Run("pick spinner_tipo_cambio_header_info_crear_pedido 1", "tap imageButtonAdd");
+        // Going back to the fragment already on top pops nothing.
+        Android.Device.Invoke(() => { ((EvleZo.WizardActivity)Android.Device.Current).retroceder("ListaProductosFragment"); return 0; });
         Assert.Contains("[textViewPrecioListaProductos] \"US$0.15\"", Run("search torn"));
         Assert.Contains("[TextView_simbolo_info_crear_pedido] TextView \"US$\"", Run("row rvMarcas 1", "tap btn_done"));
 
@@ -103,7 +105,8 @@ public class PedidosTests : PruebaEvleZo
         Assert.Contains("(2 rows)", Run("search Marti"));
         Run("row rvMarcas 1", "tap btn_done");
 
-        Run("tap action_agregar_producto_por_categoria", "row listViewListaCategorias 0", "row listViewListaCategorias 0", "row rvMarcas 1");
+        // A pull after a search reloads the rows; what is ticked then is what done returns.
+        Run("tap action_agregar_producto_por_categoria", "row listViewListaCategorias 0", "row listViewListaCategorias 0", "search Marti", "pull refresher", "row rvMarcas 1");
         Assert.Contains("Algunos productos ya estan en lista.", Run("tap btn_done"));
 
         Assert.Contains("\"Esmalte sintético negro 1 l\"", Run("ok", "tap action_agregar_producto_por_usuario"));
@@ -120,6 +123,8 @@ public class PedidosTests : PruebaEvleZo
     {
         NuevoPedido("pintu", "type cantidadProductos 2");
         AgregarHerramientas(1, 2);
+        // A filter with a null constraint keeps the rows.
+        Android.Device.Invoke(() => { ((Android.Widget.IFilterable)Android.Device.Current.FindViewById<Android.Widget.ListView>(EvleZo.Resource.Id.ListView_fragment_info_crear_pedido).Adapter).Filter.InvokeFilter(null); return 0; });
 
         string pantalla = Run("row " + Productos + " 1");
         Assert.Contains("[textViewStockItemProductoPedido] \"8\" [textViewPrecioUnitarioItemProductoPedidoLabel] \"Precio unitario: $\"", pantalla);

@@ -481,14 +481,16 @@ namespace EvleZo.utils.adapters
             {
                 // Results are rebuilt as new .NET objects from their Java wrappers, so the items
                 // shown after filtering are copies, not the objects held in the full list.
+                // A null constraint brings no values and leaves the list as it is.
                 using (var values = results.Values)
-                    _adapter._items = values.ToArray<Java.Lang.Object>()
-                        .Select(r => r.ToNetObject<ProductoPedidoAdapterDTO>()).ToList();
+                    if (values != null)
+                        _adapter._items = values.ToArray<Java.Lang.Object>()
+                            .Select(r => r.ToNetObject<ProductoPedidoAdapterDTO>()).ToList();
 
                 _adapter.NotifyDataSetChanged();
 
                 // Don't do this and see GREF counts rising
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }

@@ -259,12 +259,14 @@ namespace EvleZo.utils.adapters
                 {
                     // Replaces _items with copies rebuilt from the results; _originalData keeps
                     // the full list.
-                    _adapter._items = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<ProductoAdapterDTO>()).ToList();
+                    // A null constraint brings no values and leaves the list as it is.
+                    if (values != null)
+                        _adapter._items = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<ProductoAdapterDTO>()).ToList();
                 }
 
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }

@@ -218,12 +218,14 @@ namespace EvleZo.utils.adapters
                 {
                     // Replaces the visible list with the filtered copies; the original list is
                     // left unchanged.
-                    _adapter._items = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<ItemListaUltimosPedidos>()).ToList();
+                    // A null constraint brings no values and leaves the list as it is.
+                    if (values != null)
+                        _adapter._items = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<ItemListaUltimosPedidos>()).ToList();
                 }
 
                 _adapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }
