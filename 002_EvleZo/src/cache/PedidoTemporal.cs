@@ -6,8 +6,8 @@ using System.ComponentModel;
 namespace EvleZo.cache
 {
     /// <summary>
-    /// Draft order kept on the device. Setters notify only on a real change and pass the lowercase
-    /// backing field name.
+    /// Draft order kept on the device. Setters notify only on a real change and pass the property
+    /// name.
     /// </summary>
     public class PedidoTemporal : INotifyPropertyChanged
     {
@@ -24,7 +24,7 @@ namespace EvleZo.cache
                 if (id != value)
                 {
                     id = value;
-                    OnPropertyChanged("id");
+                    OnPropertyChanged("Id");
                 }
             }
         }
@@ -38,7 +38,7 @@ namespace EvleZo.cache
                 if (idPedido != value)
                 {
                     idPedido = value;
-                    OnPropertyChanged("idPedido");
+                    OnPropertyChanged("IdPedido");
                 }
             }
         }
@@ -52,7 +52,7 @@ namespace EvleZo.cache
                 if (numero != value)
                 {
                     numero = value;
-                    OnPropertyChanged("numero");
+                    OnPropertyChanged("Numero");
                 }
             }
         }
@@ -69,7 +69,7 @@ namespace EvleZo.cache
                 if (idCliente != value)
                 {
                     idCliente = value;
-                    OnPropertyChanged("idCliente");
+                    OnPropertyChanged("IdCliente");
                 }
             }
         }
@@ -83,7 +83,7 @@ namespace EvleZo.cache
                 if (estado != value)
                 {
                     estado = value;
-                    OnPropertyChanged("estado");
+                    OnPropertyChanged("Estado");
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace EvleZo.cache
                 if (observacion != value)
                 {
                     observacion = value;
-                    OnPropertyChanged("observacion");
+                    OnPropertyChanged("Observacion");
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace EvleZo.cache
                 if (fechaEntrega != value)
                 {
                     fechaEntrega = value;
-                    OnPropertyChanged("fechaEntrega");
+                    OnPropertyChanged("FechaEntrega");
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace EvleZo.cache
                 if (fechaUltimaModificacion != value)
                 {
                     fechaUltimaModificacion = value;
-                    OnPropertyChanged("fechaUltimaModificacion");
+                    OnPropertyChanged("FechaUltimaModificacion");
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace EvleZo.cache
                 if (fechaCreacion != value)
                 {
                     fechaCreacion = value;
-                    OnPropertyChanged("fechaCreacion");
+                    OnPropertyChanged("FechaCreacion");
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace EvleZo.cache
                 if (jsonArrayProductos != value)
                 {
                     jsonArrayProductos = value;
-                    OnPropertyChanged("jsonArrayProductos");
+                    OnPropertyChanged("JsonArrayProductos");
                 }
             }
         }

@@ -28,9 +28,7 @@ namespace EvleZo.cache.crearpedido
                 if (_id != value)
                 {
                     _id = value;
-                    // Event names start lowercase ("id", "idPedido", and so on), not with the C#
-                    // property name. Listeners must compare against these exact strings.
-                    OnPropertyChanged("id");
+                    OnPropertyChanged("Id");
                 }
             }
         }
@@ -43,7 +41,7 @@ namespace EvleZo.cache.crearpedido
                 if (_idPedido != value)
                 {
                     _idPedido = value;
-                    OnPropertyChanged("idPedido");
+                    OnPropertyChanged("IdPedido");
                 }
             }
         }
@@ -59,7 +57,7 @@ namespace EvleZo.cache.crearpedido
                 if (_numero != value)
                 {
                     _numero = value;
-                    OnPropertyChanged("numero");
+                    OnPropertyChanged("Numero");
                 }
             }
         }
@@ -76,7 +74,7 @@ namespace EvleZo.cache.crearpedido
                 if (_fecha != value)
                 {
                     _fecha = value;
-                    OnPropertyChanged("fecha");
+                    OnPropertyChanged("Fecha");
                 }
             }
         }
@@ -93,7 +91,7 @@ namespace EvleZo.cache.crearpedido
                 if (_idCliente != value)
                 {
                     _idCliente = value;
-                    OnPropertyChanged("idCliente");
+                    OnPropertyChanged("IdCliente");
                 }
             }
         }
@@ -107,7 +105,7 @@ namespace EvleZo.cache.crearpedido
                 if (_nombreCliente != value)
                 {
                     _nombreCliente = value;
-                    OnPropertyChanged("nombreCliente");
+                    OnPropertyChanged("NombreCliente");
                 }
             }
         }
@@ -121,7 +119,7 @@ namespace EvleZo.cache.crearpedido
                 if (_documentoCliente != value)
                 {
                     _documentoCliente = value;
-                    OnPropertyChanged("documentoCliente");
+                    OnPropertyChanged("DocumentoCliente");
                 }
             }
         }
@@ -142,7 +140,7 @@ namespace EvleZo.cache.crearpedido
                 if (_productos != value)
                 {
                     _productos = value;
-                    OnPropertyChanged("productos");
+                    OnPropertyChanged("Productos");
                 }
             }
         }
@@ -159,7 +157,7 @@ namespace EvleZo.cache.crearpedido
                 if (_jsonArrayProductos != value)
                 {
                     _jsonArrayProductos = value;
-                    OnPropertyChanged("jsonArrayProductos");
+                    OnPropertyChanged("JsonArrayProductos");
                 }
             }
         }
@@ -176,7 +174,7 @@ namespace EvleZo.cache.crearpedido
                 if (_observacion != value)
                 {
                     _observacion = value;
-                    OnPropertyChanged("observacion");
+                    OnPropertyChanged("Observacion");
                 }
             }
         }
@@ -193,7 +191,7 @@ namespace EvleZo.cache.crearpedido
                 if (_fechaEntrega != value)
                 {
                     _fechaEntrega = value;
-                    OnPropertyChanged("fechaEntrega");
+                    OnPropertyChanged("FechaEntrega");
                 }
             }
         }
@@ -207,7 +205,7 @@ namespace EvleZo.cache.crearpedido
                 if (_tipoMonedaId != value)
                 {
                     _tipoMonedaId = value;
-                    OnPropertyChanged("tipoMonedaId");
+                    OnPropertyChanged("TipoMonedaId");
                 }
             }
         }
@@ -224,7 +222,7 @@ namespace EvleZo.cache.crearpedido
                 if (_sucursalId != value)
                 {
                     _sucursalId = value;
-                    OnPropertyChanged("sucursalId");
+                    OnPropertyChanged("SucursalId");
                 }
             }
         }
