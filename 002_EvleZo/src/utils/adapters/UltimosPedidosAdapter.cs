@@ -100,8 +100,9 @@ namespace EvleZo.utils.adapters
             holder.textViewFechaPedidoItemListaUltimosPedidos.Text = item.Fecha;
             holder.textViewEstadoItemListaUltimosPedidos.Text = item.Estado;
 
-            // Unknown or null states leave the state colour as it is; the offline block below
-            // always sets it again anyway.
+            // Open, closed and pending states take their own colour over the saved default; in
+            // offline mode the block below tints it with the accent colour instead.
+            holder.textViewEstadoItemListaUltimosPedidos.SetTextColor(new Color(holder.textViewEstadoItemListaUltimosPedidosDefaultColor));
             if (item.Estado != null)
             {
                 if (item.Estado == EstadoEnum.ESTADO_ABIERTO)
@@ -119,8 +120,7 @@ namespace EvleZo.utils.adapters
             }
 
             // In offline mode every order except drafts is tinted with the accent colour.
-            // Otherwise the saved defaults are restored, which also overrides the state colour set
-            // above.
+            // Otherwise the saved defaults are restored, except for the state colour set above.
             if (modo == ConfiguracionEnum.MODO_OFFLINE && item.Estado != EstadoEnum.ESTADO_PEDIDO_BORRADOR)
             {
                 holder.textViewNumeroPedidoItemListaUltimosPedidos.SetTextColor(new Color(ContextCompat.GetColor(_context, Resource.Color.colorAccent)));
@@ -136,7 +136,6 @@ namespace EvleZo.utils.adapters
                 holder.textViewNombreClienteItemListaUltimosPedidos.SetTextColor(new Color(holder.textViewNombreClienteItemListaUltimosPedidosDefaultColor));
                 holder.textViewCreadorPedidoItemListaUltimosPedidos.SetTextColor(new Color(holder.textViewCreadorPedidoItemListaUltimosPedidosDefaultColor));
                 holder.textViewFechaPedidoItemListaUltimosPedidos.SetTextColor(new Color(holder.textViewFechaPedidoItemListaUltimosPedidosDefaultColor));
-                holder.textViewEstadoItemListaUltimosPedidos.SetTextColor(new Color(holder.textViewEstadoItemListaUltimosPedidosDefaultColor));
                 holder.hashTag.SetTextColor(new Color(holder.hashTagDefaultColor));
             }
 
