@@ -234,6 +234,11 @@ namespace EvleZo
 			BuscadorLista buscador = null;
 
 			searchItem = menu.FindItem(Resource.Id.search);
+			// The first fragment is added before the menu exists, so its toolbar is set up here.
+			if (SupportFragmentManager.BackStackEntryCount > 0)
+			{
+				configurarToolbar(SupportFragmentManager.GetBackStackEntryAt(SupportFragmentManager.BackStackEntryCount - 1).Name);
+			}
 			var searchView = MenuItemCompat.GetActionView(searchItem);
 			this._searchView = searchView.JavaCast<SearchView>();
 
@@ -253,6 +258,9 @@ namespace EvleZo
 					{
 						buscador = (BuscadorLista)fragment;
 					}
+					else {
+						buscador = null;
+					}
 					if (buscador != null)
 					{
 						buscador.onSearchViewTextChange(e.NewText);
@@ -266,6 +274,9 @@ namespace EvleZo
 				if (fragment is BuscadorLista)
 				{
 					buscador = (BuscadorLista)fragment;
+				}
+				else {
+					buscador = null;
 				}
 				if (buscador != null)
 				{
