@@ -36,6 +36,7 @@ namespace EvleZo.fragments
         private int cantProductos;
         private SwipeRefreshLayout refresher;
         private LinearLayout linearLayoutListaProductosVacia;
+        private int ultimaBusqueda;
 
         public override void OnCreate(Bundle savedInstanceState)
         {
@@ -177,9 +178,9 @@ namespace EvleZo.fragments
                     }
                 }
 
-                // The list is swapped in whole without calling onDataSetChanged, so the empty-list
-                // panel keeps the visibility set by the first load. The search source is dropped,
-                // so done and the next search read the reloaded rows.
+                // The list is swapped in whole; the adapter's NotifyDataSetChanged sets the
+                // empty-list panel through the activity. The search source is dropped, so done
+                // and the next search read the reloaded rows.
                 adapter._items = listaProductosAdapter;
                 adapter._originalData = null;
                 adapter.NotifyDataSetChanged();
@@ -409,6 +410,7 @@ namespace EvleZo.fragments
                 if (((WizardActivity)Activity).accion == ConfiguracionEnum.AGREGAR_DESDE_LISTA) { 
                     List<ProductoAdapterDTO> listaProductosAdapter = new List<ProductoAdapterDTO>();
                     List<ItemProducto> listaItemProducto = new List<ItemProducto>();
+                    int busqueda = ++ultimaBusqueda;
 
                     listaItemProducto = await dataprovider.FachadaDataProvider.ObtenerProductos(
                         texto,
@@ -423,10 +425,14 @@ namespace EvleZo.fragments
                     }
 
                     // The existing list is cleared and refilled in place, so any category headers
-                    // from the first load are dropped for the search results.
-                    adapter._items.Clear();
-                    adapter._items.AddRange(listaProductosAdapter);
-                    adapter.NotifyDataSetChanged();
+                    // from the first load are dropped for the search results. Only the latest
+                    // search does so; an older one that finishes after it is dropped.
+                    if (busqueda == ultimaBusqueda)
+                    {
+                        adapter._items.Clear();
+                        adapter._items.AddRange(listaProductosAdapter);
+                        adapter.NotifyDataSetChanged();
+                    }
                 }
                 else
                 {
