@@ -256,7 +256,9 @@ namespace EvleZo.utils.adapters
                         EditText et = (EditText)childView;
                         et.Clickable = true;
                         // The picker's inner text field gets no keyboard, since InputType is
-                        // cleared; tapping it opens decimal entry instead through Et_FocusChange.
+                        // cleared; tapping it opens decimal entry instead through Et_FocusChange,
+                        // wired once however often the row is redrawn.
+                        et.FocusChange -= new EventHandler<View.FocusChangeEventArgs>(Et_FocusChange);
                         et.FocusChange += new EventHandler<View.FocusChangeEventArgs>(Et_FocusChange);
                         et.InputType = InputTypes.Null;
                     }
@@ -340,9 +342,12 @@ namespace EvleZo.utils.adapters
             InputMethodManager imm = (InputMethodManager)_context.GetSystemService(Context.InputMethodService);
             imm.HideSoftInputFromWindow(view.WindowToken, 0);
             // Touching the text inside the picker switches the row to decimal entry and redraws
-            // the list so the edit field replaces the wheel.
-            ProductoPedidoAdapterDTOHolder.mostrarDecimales = true;
-            this.NotifyDataSetChanged();
+            // the list so the edit field replaces the wheel; losing focus changes nothing.
+            if (e.HasFocus)
+            {
+                ProductoPedidoAdapterDTOHolder.mostrarDecimales = true;
+                this.NotifyDataSetChanged();
+            }
         }
 
         private async void ImageButtonDoneListaProductosCrearPedido_Click(object sender, System.EventArgs e)
