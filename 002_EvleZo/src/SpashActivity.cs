@@ -32,7 +32,7 @@ namespace EvleZo
 			needUpdate = false;
 			// The Java locale and the .NET culture are set separately; both are needed so Android
 			// resources and .NET number and date formatting agree.
-			Java.Util.Locale l = new Java.Util.Locale("es-US");
+			Java.Util.Locale l = new Java.Util.Locale("es", "US");
 			Java.Util.Locale.Default = l;
 			Android.Content.Res.Configuration config = this.Resources.Configuration;
 			config.SetLocale(l);
@@ -157,7 +157,7 @@ namespace EvleZo
 		{
 			try
 			{
-				DataContext dc = new DataContext();
+				using DataContext dc = new DataContext();
 
 				Configuracion config = dc.ConsultarConfiguracion()[0];
 

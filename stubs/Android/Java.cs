@@ -79,8 +79,8 @@ namespace Java.Util
     public class Locale : Java.Lang.Object
     {
         readonly string tag;
-        public Locale(string language) { tag = language; }
-        public static Locale Default { get; set; } = new Locale("en-US");
+        public Locale(string language, string country) { tag = language + "_" + country; }
+        public static Locale Default { get; set; } = new Locale("en", "US");
         public override string ToString() => tag;
     }
 }

@@ -38,7 +38,7 @@ namespace EvleZo.dataprovider
         {
             try
             {
-                DataContext contexto= new DataContext();
+                using DataContext contexto= new DataContext();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 if (configuracion != null && configuracion.Modo == ConfiguracionEnum.MODO_OFFLINE)
                 {
@@ -64,7 +64,7 @@ namespace EvleZo.dataprovider
 			{
 				return false;
 			}
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
             try
             {
@@ -90,7 +90,7 @@ namespace EvleZo.dataprovider
         public static async Task<bool> Logout()
         {
             SessionManager.Logout();
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
             try
             {
@@ -186,7 +186,7 @@ namespace EvleZo.dataprovider
             int idPedidoActual = 0;
 			try
 			{
-                var contexto = new DataContext();
+                using var contexto = new DataContext();
                 var configuracion = contexto.ConsultarConfiguracion()[0];
 				var pedidos = contexto.ConsultarPedidos();
                 int cantRegistrosPersistidos = 0;
@@ -280,7 +280,7 @@ namespace EvleZo.dataprovider
                 dialog.setProgress(100);
 				try
 				{
-                    var contexto = new DataContext();
+                    using var contexto = new DataContext();
                     var stringErrorMessage = "Ocurrio un error al sincronizar el pedido de Id " + idPedidoActual + " - ERROR: ";
 					if (JsonUtils.isJsonString(ex.Message))
 					{
@@ -321,7 +321,7 @@ namespace EvleZo.dataprovider
         {
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 List<ItemListaUltimosPedidos> result = new List<ItemListaUltimosPedidos>();
                 bool hacerPeticion = (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE);
@@ -404,7 +404,7 @@ namespace EvleZo.dataprovider
         public static async Task<ItemCrearPedido> ObtenerPedido(int idPedido)
         {
             Configuracion configuracion = null;
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             configuracion =  contexto.ConsultarConfiguracion()[0];
             ItemCrearPedido result = new ItemCrearPedido {
                     Id = 0,
@@ -484,7 +484,7 @@ namespace EvleZo.dataprovider
         public static async Task<ItemListaClientes> ObtenerCliente(int idCliente)
         {
             Configuracion configuracion = null;
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             configuracion = contexto.ConsultarConfiguracion()[0];
             ItemListaClientes result = new ItemListaClientes
             {
@@ -528,7 +528,7 @@ namespace EvleZo.dataprovider
 
         public static async Task<int> EnviarPedido(ItemCrearPedido pedido)
         {
-            var contexto = new DataContext();
+            using var contexto = new DataContext();
             var config = contexto.ConsultarConfiguracion()[0];
 
             var idPedido = 0;
@@ -705,7 +705,7 @@ namespace EvleZo.dataprovider
 
         public static async Task<bool> CambiarEstadoPedidoEnviado(SimpleIdDTO idPedido)
         {
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             var config = contexto.ConsultarConfiguracion()[0];
             try
             {
@@ -792,7 +792,7 @@ namespace EvleZo.dataprovider
         }
         public static async Task<bool> CambiarEstadoPedidoAnulado(SimpleIdDTO idPedido)
         {
-            DataContext contexto = new DataContext();
+            using DataContext contexto = new DataContext();
             var config = contexto.ConsultarConfiguracion()[0];
             try
             {
@@ -828,7 +828,7 @@ namespace EvleZo.dataprovider
             var dialog = new CargandoDialog(activity, "Sincronizando clientes ...");
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 contexto.VaciarTablaClientes();
                 bool hayMasPaginas = true;
                 int pagina = 0;
@@ -869,7 +869,7 @@ namespace EvleZo.dataprovider
             List<ItemListaClientes> clientes = new List<ItemListaClientes>();
             try
             {
-				DataContext contexto = new DataContext();
+				using DataContext contexto = new DataContext();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)
                 {
@@ -905,7 +905,7 @@ namespace EvleZo.dataprovider
 
         public static async Task<List<ItemListaClientes>> ObtenerClientes(string nombreCliente)
         {
-			DataContext contexto = new DataContext();
+			using DataContext contexto = new DataContext();
 			Configuracion configuracion = null;
 			configuracion =  contexto.ConsultarConfiguracion()[0];
 			List<ItemListaClientes> clientes = new List<ItemListaClientes>();
@@ -913,7 +913,7 @@ namespace EvleZo.dataprovider
 			{
                 if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)
                 {
-                    var response = await HttpUtils.GetJSON("/clientes/" + nombreCliente);
+                    var response = await HttpUtils.GetJSON("/clientes/" + Uri.EscapeDataString(nombreCliente));
 					clientes = JsonConvert.DeserializeObject<List<ItemListaClientes>>(response);
 				}
 				else
@@ -948,7 +948,7 @@ namespace EvleZo.dataprovider
             var dialog = new CargandoDialog(activity, "Sincronizando marcas ...");
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 contexto.VaciarTablaMarcas();
                 bool hayMasPaginas = true;
                 int pagina = 0;
@@ -988,7 +988,7 @@ namespace EvleZo.dataprovider
         {
 			try
 			{ 
-				DataContext contexto = new DataContext();
+				using DataContext contexto = new DataContext();
 				List<ItemListaMarcas> result = new List<ItemListaMarcas>();
 				Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
 				bool hacerPeticion = (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE);
@@ -1040,7 +1040,7 @@ namespace EvleZo.dataprovider
             var dialog = new CargandoDialog(activity, "Sincronizando productos ...");
             try
             {
-				DataContext contexto = new DataContext();
+				using DataContext contexto = new DataContext();
                 contexto.VaciarTablaProductos();
                 bool hayMasPaginas = true;
                 int pagina = 0;
@@ -1098,14 +1098,14 @@ namespace EvleZo.dataprovider
         {
             try
             { 
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 List<ItemProducto> result = new List<ItemProducto>();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)
                 {
                     if (texto != null && texto != "")
                     {
-                        var response = await HttpUtils.GetJSON("/productos/" + texto +
+                        var response = await HttpUtils.GetJSON("/productos/" + Uri.EscapeDataString(texto) +
                                                                         "/" + idMoneda.ToString() +
                                                                         "/" + idSucursal.ToString() +
                                                                         "/" + idPedido.ToString());
@@ -1163,7 +1163,7 @@ namespace EvleZo.dataprovider
 		{
 			try
 			{
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 var resultados = new List<ItemProducto>();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
 				if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_PARCIAL)
@@ -1192,7 +1192,7 @@ namespace EvleZo.dataprovider
                                                                                    int idPedido,
                                                                                    bool forzarOnline)
         {
-            var contexto = new DataContext();
+            using var contexto = new DataContext();
             List<ItemCategoria> result = new List<ItemCategoria>();
             Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
             if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)
@@ -1357,7 +1357,7 @@ namespace EvleZo.dataprovider
         {
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 List<ItemProducto> result = new List<ItemProducto>();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)
@@ -1500,7 +1500,7 @@ namespace EvleZo.dataprovider
             var dialog = new CargandoDialog(activity, "Sincronizando categorias ...");
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 contexto.VaciarTablaCategorias();
                 bool hayMasPaginas = true;
                 int pagina = 0;
@@ -1541,7 +1541,7 @@ namespace EvleZo.dataprovider
         {
             try
             {
-                DataContext contexto = new DataContext();
+                using DataContext contexto = new DataContext();
                 List<ItemCategoria> result = new List<ItemCategoria>();
                 Configuracion configuracion = contexto.ConsultarConfiguracion()[0];
                 if (configuracion.Modo == ConfiguracionEnum.MODO_ONLINE && configuracion.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_TOTAL)

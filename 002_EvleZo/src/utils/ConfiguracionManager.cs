@@ -10,7 +10,7 @@ namespace EvleZo.utils
         /// none it throws.
         /// </summary>
         public static Configuracion obtenerConfiguracion() {
-            DataContext context = new DataContext();
+            using DataContext context = new DataContext();
             Configuracion config = context.ConsultarConfiguracion()[0];
 
             return config;
