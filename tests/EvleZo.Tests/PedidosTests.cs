@@ -139,6 +139,28 @@ public class PedidosTests : PruebaEvleZo
     }
 
     [Fact]
+    public async Task FilasRedibujadasConservanStockCantidadYDecimales()
+    {
+        NuevoPedido("pintu", "type cantidadProductos 5");
+        Run("tap imageButtonAdd", "search Torn", "row rvMarcas 1", "tap btn_done");
+        AgregarHerramientas(1);
+        Cantidad(2, 3);
+
+        // The hammer moves into the screw's row view, then back into a new one.
+        Assert.Contains("\"Martillo carpintero 500 g\" [textViewStockLabel] \"Stock: \" [textViewStockItemProductoPedido] \"8\"", Run("search Marti", "row " + Productos + " 1"));
+        Assert.Contains("[numberPickerCantidadProducto] 3", Run("search o"));
+
+        // Decimal entry chosen on the picker survives a redraw.
+        Run("tap imageButtonDoneListaProductosCrearPedido@2", "row " + Productos + " 1", "tap numberPickerCantidadProducto@1");
+        Assert.Contains("[editTextDecimal] \"0\"", Run("search ll"));
+        Run("type editTextDecimal@1 2.5", "tap imageButtonDoneListaProductosCrearPedido@1", "row " + Productos + " 2");
+
+        // With no stock answer, the decimal field still shows its own row's quantity.
+        await servidor.StopAsync();
+        Assert.Contains("[editTextDecimal] \"2.5\"", Run("row " + Productos + " 1"));
+    }
+
+    [Fact]
     public async Task GuardarValidaCantidadesYStockDelServidor()
     {
         NuevoPedido("pintu");

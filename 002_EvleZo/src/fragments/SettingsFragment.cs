@@ -343,12 +343,13 @@ namespace EvleZo.fragments
         /// Refills the local cache from the server. The stored mode is forced to online for the
         /// duration of the refill and put back afterwards, so the data provider calls below run
         /// while the saved configuration reads as online. Any exception is caught and its message
-        /// shown. In that case the mode is not restored, and the tables emptied so far stay empty
+        /// shown. In that case the mode is restored too, but the tables emptied so far stay empty
         /// or partly filled.
         /// </summary>
         private async void SincronizarDatosButton_Click(object sender, EventArgs e)
         {
             CargandoDialog cargandoDialog = new CargandoDialog(Activity);
+            string estadoActual = null;
             try
             {
                 using (DataContext dataContextAux = new DataContext())
@@ -357,7 +358,7 @@ namespace EvleZo.fragments
                     Configuracion configuracionActual = dataContextAux.ConsultarConfiguracion()[0];
 
                     //Guardo estado actual
-                    string estadoActual = configuracionActual.Modo;
+                    estadoActual = configuracionActual.Modo;
 
                     //Seteo estado de sincronizacion
                     configuracionActual.Modo = ConfiguracionEnum.MODO_ONLINE;
@@ -437,12 +438,11 @@ namespace EvleZo.fragments
                         for (int i = 0; i < productos.Count; i++)
                         {
                             // When the product is already cached, the cached row replaces the one
-                            // returned with the order. Cantidad is still read from productos[i]
-                            // after the swap, so it comes from whichever object ends up in that
-                            // slot.
+                            // returned with the order, and takes the order's Cantidad with it.
                             ItemProducto itemProducto = dataContextAux.ConsultarItemProducto(productos[i].IdProducto);
                             if (itemProducto != null)
                             {
+                                itemProducto.Cantidad = productos[i].Cantidad;
                                 productos[i] = itemProducto;
                             }
 
@@ -479,6 +479,17 @@ namespace EvleZo.fragments
             }
             catch (Exception ex)
             {
+                //restauro el estado que tenia
+                if (estadoActual != null)
+                {
+                    using (DataContext dataContextAux = new DataContext())
+                    {
+                        Configuracion configuracionActual = dataContextAux.ConsultarConfiguracion()[0];
+                        configuracionActual.Modo = estadoActual;
+                        dataContextAux.VaciarTablaConfiguracion();
+                        dataContextAux.Insertar(configuracionActual);
+                    }
+                }
                 SimpleDialog dialog = new SimpleDialog(Activity, ex.Message);
             }
             // Runs after both success and a caught exception, so the loading dialog is always

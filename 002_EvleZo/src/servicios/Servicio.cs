@@ -24,6 +24,7 @@ namespace EvleZo.servicios
         ServiceBinder binder;
         public int valor = 0;
         private bool isServiceActive = false;
+        private bool enMarcha = false;
 
         private int defaultTrackingTime = 10 * 1000; // Valores en milisegundos 10 segundos
 
@@ -57,9 +58,13 @@ namespace EvleZo.servicios
                 defaultTrackingTime = c.TiempoEsperaSincronizacion * 1000;
             }
 
-            // Not awaited: each start command launches another endless loop, so repeated starts
-            // run several loops at once, all reading the same flag and interval.
-            obtenerCoordenadasAsync();
+            // Not awaited: only the first start command launches the endless loop; MainActivity
+            // starts the service on each creation, and later starts only renew the interval.
+            if (!enMarcha)
+            {
+                enMarcha = true;
+                obtenerCoordenadasAsync();
+            }
             return base.OnStartCommand(intent, flags, startId);
         }
 
@@ -75,7 +80,7 @@ namespace EvleZo.servicios
                     Notificacion n = new Notificacion(ApplicationContext, "Test", "Notificacion del servicio");
                 }
                 // The interval is read on each pass, so a new start command changes the wait of
-                // loops already running.
+                // the loop already running.
                 await Task.Delay(defaultTrackingTime);
             }
         }

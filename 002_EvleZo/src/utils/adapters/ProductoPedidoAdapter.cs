@@ -112,6 +112,8 @@ namespace EvleZo.utils.adapters
             // syncing, zero is marked invalid.
             if (item.productoPedido.ControlStock > 1)
             {
+                holder.textViewStockLabel.Visibility = ViewStates.Visible;
+                holder.textViewStockItemProductoPedido.Visibility = ViewStates.Visible;
                 float stock = item.productoPedido.Stock;
                 if (stock < 0)
                 {
@@ -135,14 +137,16 @@ namespace EvleZo.utils.adapters
             }
             else
             {
-                // Once hidden these views are never made visible again, so a recycled view that
-                // moves to a product with stock control keeps them hidden.
+                // Hidden here; a recycled view that moves to a product with stock control shows
+                // them again above.
                 holder.textViewStockLabel.Visibility = ViewStates.Gone;
                 holder.textViewStockItemProductoPedido.Visibility = ViewStates.Gone;
             }
 
             // The wheel shows only the whole part of the quantity, e.g. 3.75 shows 3. The range 0
-            // to 999 is set after the value, so picker clamping uses the previous range.
+            // to 999 is set before the value, so a new picker does not clamp it to 0.
+            holder.numberPickerCantidadProducto.MaxValue = 999;
+            holder.numberPickerCantidadProducto.MinValue = 0;
             holder.numberPickerCantidadProducto.Value = (int)System.Math.Floor(item.cantidadSeleccionada);
             holder.textViewCantidadProductoPedido.Text = item.cantidadSeleccionada.ToString();
             if (item.sobrepasaStock) {
@@ -155,11 +159,25 @@ namespace EvleZo.utils.adapters
                  new Android.Graphics.Color(ContextCompat.GetColor(_context, Resource.Color.color_default_menos_oscuro)));
             }
 
-            holder.numberPickerCantidadProducto.MaxValue = 999;
-            holder.numberPickerCantidadProducto.MinValue = 0;
+            // A quantity has decimals when a non-zero fraction survives the multiply by 100, e.g.
+            // 1.25 gives 125 % 100 = 25; only the first two decimals count, so 1.001 is treated as
+            // whole. The flag is set before the row is drawn; an expanded row keeps decimal entry
+            // once the picker switched it on.
+            if ((item.productoPedido.Cantidad * 100) % 100 != 0)
+            {
+                item.mostrarDecimales = true;
+            }
+            else if (!item.estaExpandido)
+            {
+                item.mostrarDecimales = false;
+            }
 
             if (item.estaExpandido)
             {
+                // The expanded row becomes the target of the picker, the decimal field and the
+                // done button, which all write through this holder rather than the item of their
+                // own row, so only one row is meant to be expanded at a time.
+                ProductoPedidoAdapterDTOHolder = item;
                 if (pedido.TipoMonedaId == ConfiguracionEnum.TIPO_MONEDA_PESOS_ID)
                 {
                     holder.textViewPrecioTotalItemProductoPedidoLabel.Text = "Precio total: " + ConfiguracionEnum.TIPO_MONEDA_PESOS_SIMBOLO;
@@ -191,9 +209,8 @@ namespace EvleZo.utils.adapters
                     //DECIMALES
                     holder.frameLayoutDoneDecimal.Visibility = Android.Views.ViewStates.Visible;
 
-                    // On a redraw the decimal field shows the quantity of the row that was
-                    // expanded before, which holds the value being typed, not the one stored in
-                    // this item.
+                    // The holder is this row by now, so the decimal field shows the quantity
+                    // being typed for it.
                     if (ProductoPedidoAdapterDTOHolder != null)
                     {
                         holder.editTextDecimal.Text = ProductoPedidoAdapterDTOHolder.cantidadSeleccionada.ToString();
@@ -264,10 +281,6 @@ namespace EvleZo.utils.adapters
                     }
                 }
 
-                // The expanded row becomes the target of the picker, the decimal field and the
-                // done button, which all write through this holder rather than the item of their
-                // own row, so only one row is meant to be expanded at a time.
-                ProductoPedidoAdapterDTOHolder = item;
                 holder.frameLayoutDoneButton.Visibility = Android.Views.ViewStates.Visible;
                 holder.imageButtonDoneListaProductosCrearPedido.Visibility = Android.Views.ViewStates.Visible;
                 // The button click is wired only once per view, since repeated redraws would
@@ -319,19 +332,6 @@ namespace EvleZo.utils.adapters
             }
 
             holder.numberPickerCantidadProducto.WrapSelectorWheel = false;
-
-            // A quantity has decimals when a non-zero fraction survives the multiply by 100, e.g.
-            // 1.25 gives 125 % 100 = 25; only the first two decimals count, so 1.001 is treated as
-            // whole. The flag is set after the row is drawn, so it affects the next redraw, not
-            // this one.
-            if ((item.productoPedido.Cantidad * 100) % 100 != 0)
-            {
-                item.mostrarDecimales = true;
-            }
-            else
-            {
-                item.mostrarDecimales = false;
-            }
 
             return view;
         }
