@@ -211,14 +211,7 @@ namespace EvleZo.utils.adapters
 
                     // The holder is this row by now, so the decimal field shows the quantity
                     // being typed for it.
-                    if (ProductoPedidoAdapterDTOHolder != null)
-                    {
-                        holder.editTextDecimal.Text = ProductoPedidoAdapterDTOHolder.cantidadSeleccionada.ToString();
-                    }
-                    else
-                    {
-                        holder.editTextDecimal.Text = item.cantidadSeleccionada.ToString();
-                    }
+                    holder.editTextDecimal.Text = item.cantidadSeleccionada.ToString();
 
                     holder.editTextDecimal.RequestFocus();
                     holder.editTextDecimal.SetSelection(holder.editTextDecimal.Text.Length); //Pone el cursor al final de lo que habia escrito
