@@ -4,7 +4,7 @@ using TalleRio.Crypto;
 // Encrypts a text with a key, prints the Base64, then decrypts it back: dotnet run -- "<text>" <key>
 if (args.Length != 2)
 {
-    Console.Error.WriteLine("uso: dotnet run --project 001_TalleRioCrypto/example -- \"<texto>\" <clave>");
+    Console.Error.WriteLine("uso: dotnet run --project TalleRioCrypto/example -- \"<texto>\" <clave>");
     return 2;
 }
 
