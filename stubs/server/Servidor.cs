@@ -1,4 +1,4 @@
-// Stand-in for the EvleZo back-end server: the endpoints of server-api.md, answered from datos.json and the orders kept in memory.
+// Stand-in for the EvleZo back-end server: the endpoints the app calls, answered from datos.json and the orders kept in memory.
 using System.Globalization;
 using System.Text;
 using System.Text.Encodings.Web;

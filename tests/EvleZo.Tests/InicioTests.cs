@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using EvleZo.database;
 using Xunit;
 
-// Issue: EvleZo builds and starts (first start, settings, login, next start).
+// EvleZo builds and starts (first start, settings, login, next start).
 public class InicioTests : PruebaEvleZo
 {
     [Fact]

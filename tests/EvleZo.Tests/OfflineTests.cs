@@ -10,7 +10,7 @@ using Microsoft.AspNetCore.Http;
 using Xunit;
 using static EvleZo.Enum.ConfiguracionEnum;
 
-// Issue: offline work, synchronisation, mode switch, logout and the background service.
+// Offline work, synchronisation, mode switch, logout and the background service.
 public class OfflineTests : PruebaEvleZo
 {
     /// <summary>A new order for the second client with one product of the list (row of the wizard) and a quantity.</summary>

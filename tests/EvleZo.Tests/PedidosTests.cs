@@ -7,12 +7,12 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// Issue: orders work end to end in EvleZo, online (Total mode).
+// Orders work end to end in EvleZo, online (Total mode).
 public class PedidosTests : PruebaEvleZo
 {
     const string Productos = "ListView_fragment_info_crear_pedido";
 
-    /// <summary>First start with the given settings, login as jperez, then a new order for the client found by texto.</summary>
+    /// <summary>First start with the given settings, login as jperez, then a new order for the client found by searching for cliente.</summary>
     string NuevoPedido(string cliente, params string[] ajustes)
     {
         Iniciar();
