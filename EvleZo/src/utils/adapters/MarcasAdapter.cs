@@ -16,9 +16,9 @@ namespace EvleZo.utils.adapters
 
         private List<ItemListaMarcas> _originalData;
 
-        public MarcasAdapter(Activity activity, List<ItemListaMarcas> Productos)
+        public MarcasAdapter(Activity activity, List<ItemListaMarcas> Marcas)
         {
-            _items = Productos;
+            _items = Marcas;
             _context = activity;
             //tell the filterable interface which object to call
             Filter = new MarcaFilter(this);

@@ -27,15 +27,15 @@ namespace EvleZo.utils.adapters
     {
         private readonly Activity _context;
         private ItemCrearPedido pedido;
-        private ProductoPedidoAdapterDTO ProductoPedidoAdapterDTOHolder;
+        private ProductoPedidoAdapterDTO productoExpandido;
 
         public List<ProductoPedidoAdapterDTO> _items { get; set; }
         public List<ProductoPedidoAdapterDTO> _originalData { get; set; }
         private bool mostrarPrecios = true;
 
-        public ProductoPedidoAdapter(Activity activity, List<ProductoPedidoAdapterDTO> ProductoPedidoAdapterDTOs, ItemCrearPedido p)
+        public ProductoPedidoAdapter(Activity activity, List<ProductoPedidoAdapterDTO> Productos, ItemCrearPedido p)
         {
-            _items = ProductoPedidoAdapterDTOs;
+            _items = Productos;
             _context = activity;
             pedido = p;
             // The filter is created after the items so that it captures the starting list on first
@@ -175,9 +175,9 @@ namespace EvleZo.utils.adapters
             if (item.estaExpandido)
             {
                 // The expanded row becomes the target of the picker, the decimal field and the
-                // done button, which all write through this holder rather than the item of their
-                // own row, so only one row is meant to be expanded at a time.
-                ProductoPedidoAdapterDTOHolder = item;
+                // done button, which all write through productoExpandido rather than the item of
+                // their own row, so only one row is meant to be expanded at a time.
+                productoExpandido = item;
                 if (pedido.TipoMonedaId == ConfiguracionEnum.TIPO_MONEDA_PESOS_ID)
                 {
                     holder.textViewPrecioTotalItemProductoPedidoLabel.Text = "Precio total: " + ConfiguracionEnum.TIPO_MONEDA_PESOS_SIMBOLO;
@@ -209,8 +209,8 @@ namespace EvleZo.utils.adapters
                     //DECIMALES
                     holder.frameLayoutDoneDecimal.Visibility = Android.Views.ViewStates.Visible;
 
-                    // The holder is this row by now, so the decimal field shows the quantity
-                    // being typed for it.
+                    // productoExpandido is this row by now, so the decimal field shows the
+                    // quantity being typed for it.
                     holder.editTextDecimal.Text = item.cantidadSeleccionada.ToString();
 
                     holder.editTextDecimal.RequestFocus();
@@ -240,10 +240,10 @@ namespace EvleZo.utils.adapters
                         bool validInput = Decimal.TryParse(holder.editTextDecimal.Text, out result);
                         if (validInput)
                         {
-                            // Uses the holder, not this item, so typed text goes to whichever row
-                            // was expanded last. Text that does not parse, such as an empty field,
-                            // is ignored and the last valid quantity stays.
-                            ProductoPedidoAdapterDTOHolder.cantidadSeleccionada = (float)result;
+                            // Uses productoExpandido, not this item, so typed text goes to
+                            // whichever row was expanded last. Text that does not parse, such as
+                            // an empty field, is ignored and the last valid quantity stays.
+                            productoExpandido.cantidadSeleccionada = (float)result;
                         }
                     };
 
@@ -338,7 +338,7 @@ namespace EvleZo.utils.adapters
             // the list so the edit field replaces the wheel; losing focus changes nothing.
             if (e.HasFocus)
             {
-                ProductoPedidoAdapterDTOHolder.mostrarDecimales = true;
+                productoExpandido.mostrarDecimales = true;
                 this.NotifyDataSetChanged();
             }
         }
@@ -349,34 +349,34 @@ namespace EvleZo.utils.adapters
             hideSoftKeyboard();
             CantidadProductoDTO cantidadProductoDTO = new CantidadProductoDTO()
             {
-                Numero = ProductoPedidoAdapterDTOHolder.productoPedido.Numero,
-                Cantidad = ProductoPedidoAdapterDTOHolder.cantidadSeleccionada
+                Numero = productoExpandido.productoPedido.Numero,
+                Cantidad = productoExpandido.cantidadSeleccionada
             };
             //Control de stock Bloquea el guardado
-            if (ProductoPedidoAdapterDTOHolder.productoPedido.Stock < ProductoPedidoAdapterDTOHolder.cantidadSeleccionada
-                && ProductoPedidoAdapterDTOHolder.productoPedido.ControlStock > 1
-                && ProductoPedidoAdapterDTOHolder.productoPedido.ControlStock < 4)
+            if (productoExpandido.productoPedido.Stock < productoExpandido.cantidadSeleccionada
+                && productoExpandido.productoPedido.ControlStock > 1
+                && productoExpandido.productoPedido.ControlStock < 4)
             {
 
-                SimpleDialog dialog = new SimpleDialog(_context, "ERROR: La cantidad seleccionara supera el stock del producto: " + ProductoPedidoAdapterDTOHolder.productoPedido.Stock.ToString());
+                SimpleDialog dialog = new SimpleDialog(_context, "ERROR: La cantidad seleccionara supera el stock del producto: " + productoExpandido.productoPedido.Stock.ToString());
 
 
             }
             else
             {
                 //Control de stock No bloquea el guardado pero avisa
-                if (ProductoPedidoAdapterDTOHolder.productoPedido.Stock < ProductoPedidoAdapterDTOHolder.cantidadSeleccionada
-                    && ProductoPedidoAdapterDTOHolder.productoPedido.ControlStock >= 4)
+                if (productoExpandido.productoPedido.Stock < productoExpandido.cantidadSeleccionada
+                    && productoExpandido.productoPedido.ControlStock >= 4)
                 {
 
-                    SimpleDialog dialog = new SimpleDialog(_context, "ALERTA: La cantidad seleccionara supera el stock del producto: " + ProductoPedidoAdapterDTOHolder.productoPedido.Stock.ToString());
+                    SimpleDialog dialog = new SimpleDialog(_context, "ALERTA: La cantidad seleccionara supera el stock del producto: " + productoExpandido.productoPedido.Stock.ToString());
 
                 }
                 // The confirmed quantity is written into the product itself, which is what the
                 // order header reads.
-                ProductoPedidoAdapterDTOHolder.productoPedido.Cantidad = ProductoPedidoAdapterDTOHolder.cantidadSeleccionada;
+                productoExpandido.productoPedido.Cantidad = productoExpandido.cantidadSeleccionada;
 
-                ProductoPedidoAdapterDTOHolder.estaExpandido = false;
+                productoExpandido.estaExpandido = false;
                 NotifyDataSetChanged();
                 //Este segmento es para actualizar el header del crear pedido
                 ((InfoCrearPedidoFragment)((MainActivity)_context).obtenerCurrentFragment()).actualizarHeader();
@@ -424,8 +424,8 @@ namespace EvleZo.utils.adapters
             // Keeps the fractional part of the current quantity and replaces only the whole part
             // with the picker value, e.g. 2.5 with newVal 4 becomes 4.5, so the wheel never erases
             // decimals typed earlier.
-            ProductoPedidoAdapterDTOHolder.cantidadSeleccionada = ProductoPedidoAdapterDTOHolder.cantidadSeleccionada - (int)System.Math.Floor(ProductoPedidoAdapterDTOHolder.cantidadSeleccionada) + newVal;
-            ((SpinnerEvents)_context).onChangeSpinnerValue(newVal, ProductoPedidoAdapterDTOHolder.productoPedido.Numero);
+            productoExpandido.cantidadSeleccionada = productoExpandido.cantidadSeleccionada - (int)System.Math.Floor(productoExpandido.cantidadSeleccionada) + newVal;
+            ((SpinnerEvents)_context).onChangeSpinnerValue(newVal, productoExpandido.productoPedido.Numero);
         }
 
         private class ProductoPedidoFilter : Android.Widget.Filter
@@ -457,7 +457,7 @@ namespace EvleZo.utils.adapters
                 {
                     results.AddRange(
                            _adapter._originalData.Where(
-                               ProductoPedidoAdapterDTO => ProductoPedidoAdapterDTO.productoPedido
+                               Producto => Producto.productoPedido
                              .Nombre.ToLower()
                              .Contains(constraint.ToString().ToLower()))
                              );
@@ -516,8 +516,8 @@ namespace EvleZo.utils.adapters
             //Colores que se utilizan mas adelante
             public int textViewNombreTextColor { get; set; }
             public int textViewIdProductoItemProductoPedidoAdapterDTOTextColor { get; set; }
-            public int textViewPrecioUnitarioItemProductoPedidoAdapterDTOTextColor { get; set; }
-            public int textViewPrecioTotalItemProductoPedidoAdapterDTOTextColor { get; set; }
+            public int textViewPrecioUnitarioItemProductoPedidoTextColor { get; set; }
+            public int textViewPrecioTotalItemProductoPedidoTextColor { get; set; }
             public int textViewHashTagItemProductoPedidoTextColor { get; set; }
         }
     }

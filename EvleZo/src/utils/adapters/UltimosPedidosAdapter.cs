@@ -28,9 +28,9 @@ namespace EvleZo.utils.adapters
         private readonly Activity _context;
         private string modo;
 
-        public UltimosPedidosAdapter(Activity activity, List<ItemListaUltimosPedidos> Productos)
+        public UltimosPedidosAdapter(Activity activity, List<ItemListaUltimosPedidos> Pedidos)
         {
-            _items = Productos;
+            _items = Pedidos;
             _context = activity;
             // The mode is cached and read again on every NotifyDataSetChanged, so a mode change
             // shows after the next refresh.
@@ -201,7 +201,7 @@ namespace EvleZo.utils.adapters
                 {
                     results.AddRange(
                         _adapter._originalData.Where(
-                            Producto => (Producto.IdPedido.ToString().ToLower().Contains(constraint.ToString()))));
+                            Pedido => (Pedido.IdPedido.ToString().ToLower().Contains(constraint.ToString()))));
                 }
 
                 returnObj.Values = FromArray(results.Select(r => r.ToJavaObject()).ToArray());
