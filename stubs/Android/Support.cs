@@ -146,7 +146,7 @@ namespace Android.Support.V4.App
         {
             added.Remove(f);
             f.Added = false;
-            if (f.View != null) (f.View.ParentGroup)?.RemoveView(f.View);
+            if (f.View != null) f.View.ParentGroup?.RemoveView(f.View);
             f.View = null;
             if (!Stack.Any(t => t.Fragments.Contains(f))) { f.Host = null; f.Created = false; }
         }

@@ -467,7 +467,7 @@ namespace Android.Widget
             RemoveAllViews();
             foreach (var v in views)
             {
-                (v.ParentGroup as ViewGroup)?.RemoveView(v);
+                v.ParentGroup?.RemoveView(v);
                 AddView(v);
             }
         }

@@ -66,12 +66,12 @@ namespace EvleZo.fragments
                     if (categoria.EsHoja)
                     {
                         bundle.PutInt("idCategoria", categoria.IdCategoria);
-                        (((NavegadorFragmentInterface)Activity)).cambiarFragment(ListaProductosFragment.NOMBRE_FRAGMENT, bundle);
+                        ((NavegadorFragmentInterface)Activity).cambiarFragment(ListaProductosFragment.NOMBRE_FRAGMENT, bundle);
                     }
                     else
                     {
                         bundle.PutInt(ID_CATEGORIA_PADRE, categoria.IdCategoria);
-                        (((NavegadorFragmentInterface)Activity)).cambiarFragment(ListaCategoriasFragment.NOMBRE_FRAGMENT, bundle);
+                        ((NavegadorFragmentInterface)Activity).cambiarFragment(ListaCategoriasFragment.NOMBRE_FRAGMENT, bundle);
                     }
                 };
 

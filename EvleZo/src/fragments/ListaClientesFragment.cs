@@ -75,7 +75,7 @@ namespace EvleZo.fragments
                     bundle.PutInt("idCliente", cliente.IdCliente);
                     bundle.PutString("nombreCliente", cliente.Nombre);
                     bundle.PutString("documentoCliente", cliente.Documento);
-                    (((NavegadorFragmentInterface)Activity)).cambiarFragment(InfoCrearPedidoFragment.NOMBRE_FRAGMENT, bundle);
+                    ((NavegadorFragmentInterface)Activity).cambiarFragment(InfoCrearPedidoFragment.NOMBRE_FRAGMENT, bundle);
                 };
 
                 clientes = await FachadaDataProvider.ObtenerClientes();

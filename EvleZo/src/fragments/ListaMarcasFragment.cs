@@ -61,7 +61,7 @@ namespace EvleZo.fragments
                     bundle.PutInt(WizardActivity.ID_PEDIDO_PARAM, Arguments.GetInt(WizardActivity.ID_PEDIDO_PARAM));
                     bundle.PutInt(WizardActivity.ID_SUCURSAL_PARAM, Arguments.GetInt(WizardActivity.ID_SUCURSAL_PARAM));
                     bundle.PutInt(WizardActivity.CANT_PRODUCTOS_AGREGADOS, Arguments.GetInt(WizardActivity.CANT_PRODUCTOS_AGREGADOS));
-                    (((NavegadorFragmentInterface)Activity)).cambiarFragment(ListaProductosFragment.NOMBRE_FRAGMENT, bundle);
+                    ((NavegadorFragmentInterface)Activity).cambiarFragment(ListaProductosFragment.NOMBRE_FRAGMENT, bundle);
                 };
 
                 marcas = await FachadaDataProvider.ObtenerMarcas(false);

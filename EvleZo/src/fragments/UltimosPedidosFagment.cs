@@ -62,7 +62,7 @@ namespace EvleZo.fragments
 
         void Add_Click(object sender, EventArgs e)
         {
-            (((NavegadorFragmentInterface)Activity)).cambiarFragment(ListaClientesFragment.NOMBRE_FRAGMENT);
+            ((NavegadorFragmentInterface)Activity).cambiarFragment(ListaClientesFragment.NOMBRE_FRAGMENT);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace EvleZo.fragments
                         {
                             Bundle bundle = new Bundle();
                             bundle.PutInt("idPedido", adapter._items[e.Position - 1].IdItemCrearPedido);
-                            (((NavegadorFragmentInterface)Activity)).cambiarFragment(InfoCrearPedidoFragment.NOMBRE_FRAGMENT, bundle);
+                            ((NavegadorFragmentInterface)Activity).cambiarFragment(InfoCrearPedidoFragment.NOMBRE_FRAGMENT, bundle);
                         }
                     }
 

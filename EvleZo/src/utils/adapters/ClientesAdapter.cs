@@ -127,11 +127,11 @@ namespace EvleZo.utils.adapters
             //performed on UI Thread
             if (_context is MainActivity)
             {
-                ((MainActivity)((MainActivity)_context)).dataSetChanged();
+                ((MainActivity)_context).dataSetChanged();
             }
             if (_context is WizardActivity)
             {
-                ((WizardActivity)((WizardActivity)_context)).dataSetChanged();
+                ((WizardActivity)_context).dataSetChanged();
             }
             base.NotifyDataSetChanged();
         }
