@@ -181,7 +181,7 @@ namespace EvleZo.fragments
                                     // Stock is fetched on first expansion only when ControlStock
                                     // is above 1. The branch that switches from another expanded
                                     // row fetches it unconditionally.
-                                    if ( adapter._items[ e.Position - 1 ].productoPedido.ControlStock > 1 )
+                                    if ( adapter._items[ e.Position - 1 ].productoPedido.ControlStock > ProductoEnum.PEDIDO_INV_SIN_CONTROL )
                                         {
                                         // This passes the list position, not the adapter index;
                                         // the overload subtracts the header itself.
@@ -491,10 +491,10 @@ namespace EvleZo.fragments
         /// </summary>
         public void activityResultObservacionesActivity( Intent data )
             {
-            string observacion = data.GetStringExtra( "observacion" );
+            string observacion = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_OBSERVACIONES );
             pedido.Observacion = observacion;
 
-            string fechaEntrega = data.GetStringExtra( "fechaEntrega" );
+            string fechaEntrega = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_FECHA_ENTREGA );
             pedido.FechaEntrega = fechaEntrega;
             }
 
@@ -975,7 +975,7 @@ namespace EvleZo.fragments
                 InputMethodManager inputMethodManager = ( InputMethodManager )Context.GetSystemService( Context.InputMethodService );
                 // CurrentFocus is null when nothing has focus. The resulting exception is
                 // swallowed on purpose.
-                inputMethodManager.HideSoftInputFromWindow( Activity.CurrentFocus.WindowToken, 0 );
+                inputMethodManager.HideSoftInputFromWindow( Activity.CurrentFocus.WindowToken, HideSoftInputFlags.None );
                 }
             catch ( Exception )
                 {

@@ -110,7 +110,7 @@ namespace EvleZo.utils.adapters
 
             // Stock is shown only when stock control is above 1. Negative stock means it is still
             // syncing, zero is marked invalid.
-            if (item.productoPedido.ControlStock > 1)
+            if (item.productoPedido.ControlStock > ProductoEnum.PEDIDO_INV_SIN_CONTROL)
             {
                 holder.textViewStockLabel.Visibility = ViewStates.Visible;
                 holder.textViewStockItemProductoPedido.Visibility = ViewStates.Visible;
@@ -333,7 +333,7 @@ namespace EvleZo.utils.adapters
         {
             View view = (View)sender;
             InputMethodManager imm = (InputMethodManager)_context.GetSystemService(Context.InputMethodService);
-            imm.HideSoftInputFromWindow(view.WindowToken, 0);
+            imm.HideSoftInputFromWindow(view.WindowToken, HideSoftInputFlags.None);
             // Touching the text inside the picker switches the row to decimal entry and redraws
             // the list so the edit field replaces the wheel; losing focus changes nothing.
             if (e.HasFocus)
@@ -354,8 +354,8 @@ namespace EvleZo.utils.adapters
             };
             //Control de stock Bloquea el guardado
             if (productoExpandido.productoPedido.Stock < productoExpandido.cantidadSeleccionada
-                && productoExpandido.productoPedido.ControlStock > 1
-                && productoExpandido.productoPedido.ControlStock < 4)
+                && productoExpandido.productoPedido.ControlStock > ProductoEnum.PEDIDO_INV_SIN_CONTROL
+                && productoExpandido.productoPedido.ControlStock < ProductoEnum.PEDIDO_INV_WARN_COMPLETO)
             {
 
                 SimpleDialog dialog = new SimpleDialog(_context, "ERROR: La cantidad seleccionara supera el stock del producto: " + productoExpandido.productoPedido.Stock.ToString());
@@ -366,7 +366,7 @@ namespace EvleZo.utils.adapters
             {
                 //Control de stock No bloquea el guardado pero avisa
                 if (productoExpandido.productoPedido.Stock < productoExpandido.cantidadSeleccionada
-                    && productoExpandido.productoPedido.ControlStock >= 4)
+                    && productoExpandido.productoPedido.ControlStock >= ProductoEnum.PEDIDO_INV_WARN_COMPLETO)
                 {
 
                     SimpleDialog dialog = new SimpleDialog(_context, "ALERTA: La cantidad seleccionara supera el stock del producto: " + productoExpandido.productoPedido.Stock.ToString());
