@@ -48,8 +48,7 @@ namespace EvleZo.dataprovider
                 parametros.Add("version", ConfiguracionEnum.VERSION.ToString());
                 var response = await HttpUtils.Post("/version", parametros);
                 JObject jsonConfig = JObject.Parse(response);
-                bool result = (bool)jsonConfig["result"];
-                return result;
+                return (bool)jsonConfig["result"];
             }
             catch(Exception)
             {
@@ -255,8 +254,7 @@ namespace EvleZo.dataprovider
 						parametros.Add("jdata", jdata);
 						var responsePost = await HttpUtils.Post("/syncpedidos", parametros);
 
-						var resultPorst = responsePost;
-						var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(resultPorst);
+						var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(responsePost);
 						contexto.Eliminar(pedido);
 						contexto.Eliminar(utlimospedidos);
 
@@ -430,10 +428,8 @@ namespace EvleZo.dataprovider
                     Dictionary<int, float> productos = JsonConvert.DeserializeObject<Dictionary<int, float>>(pedido.JsonArrayProductos);
                     foreach (KeyValuePair<int, float> kv in productos)
                     {
-                        float cantidad = kv.Value;
-                        int key = kv.Key;
-                        Productos prod = contexto.ConsultarProductos(key);
-                        prod.Cantidad = cantidad;
+                        Productos prod = contexto.ConsultarProductos(kv.Key);
+                        prod.Cantidad = kv.Value;
                         itemProductos.Add(new ItemProducto
                         {
                             Cantidad = prod.Cantidad,
@@ -603,8 +599,7 @@ namespace EvleZo.dataprovider
 					parametros.Add("jdata", jdata);
 					var response = await HttpUtils.Post("/guardarpedido", parametros);
 
-					var result = response;
-					var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(result);
+					var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(response);
 					idPedido = dtoIdNumero.Id;
 					if (config.TipoModoOnline == ConfiguracionEnum.TIPO_MODO_ONLINE_PARCIAL)
 					{
@@ -773,8 +768,7 @@ namespace EvleZo.dataprovider
                     var parametros = new Dictionary<string, string>();
                     parametros.Add("jdata", jdata);
                     var response = await HttpUtils.Post("/guardarpedido", parametros);
-                    var result = response;
-                    var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(result);
+                    var dtoIdNumero = JsonConvert.DeserializeObject<IdNumeroDTO>(response);
 
                     Dictionary<string, string> parametros2 = new Dictionary<string, string>();
                     parametros2.Add("Id", dtoIdNumero.Id.ToString());
@@ -1327,7 +1321,7 @@ namespace EvleZo.dataprovider
                                 PrecioUnitario = p.PrecioUnitario,
                                 Stock = p.Stock,
                                 NombreMarca = p.NombreMarca,
-                                Numero = Convert.ToInt64(p.Numero),
+                                Numero = p.Numero,
                                 ControlStock = p.ControlStock,
                                 IdCategoria = c.IdCategoria,
                                 PrecioUnitarioPesos = p.PrecioUnitarioPesos,

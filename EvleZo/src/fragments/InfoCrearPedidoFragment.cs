@@ -425,9 +425,7 @@ namespace EvleZo.fragments
                         pedido.TipoMonedaId = ConfiguracionEnum.obtenerTipoMonedaIdFromNombre( spinnerTipoCambio.SelectedItem.ToString() );
                         }
 
-                    List<ItemProducto> objetosProductos = await FachadaDataProvider.ObtenerProductosEspecificos(pedido.TipoMonedaId, SessionManager.getSucursalID(), pedido.IdPedido, idProductos);
-
-                    items = objetosProductos;
+                    items = await FachadaDataProvider.ObtenerProductosEspecificos(pedido.TipoMonedaId, SessionManager.getSucursalID(), pedido.IdPedido, idProductos);
           
                     }
                 
@@ -491,11 +489,9 @@ namespace EvleZo.fragments
         /// </summary>
         public void activityResultObservacionesActivity( Intent data )
             {
-            string observacion = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_OBSERVACIONES );
-            pedido.Observacion = observacion;
+            pedido.Observacion = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_OBSERVACIONES );
 
-            string fechaEntrega = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_FECHA_ENTREGA );
-            pedido.FechaEntrega = fechaEntrega;
+            pedido.FechaEntrega = data.GetStringExtra( ObservacionesActivity.VALOR_CAMPO_FECHA_ENTREGA );
             }
 
         public void onSearchViewTextChange( string texto )
@@ -749,8 +745,7 @@ namespace EvleZo.fragments
                 }
 
             // "{0:n}" uses the current culture's separators and two decimals.
-            String sumaTotalString = String.Format("{0:n}", sumaTotal);
-            textViewTotalInfoCrearPedido.Text = sumaTotalString;
+            textViewTotalInfoCrearPedido.Text = String.Format("{0:n}", sumaTotal);
             }
 
 

@@ -11,9 +11,7 @@ namespace EvleZo.utils
         /// </summary>
         public static Configuracion obtenerConfiguracion() {
             using DataContext context = new DataContext();
-            Configuracion config = context.ConsultarConfiguracion()[0];
-
-            return config;
+            return context.ConsultarConfiguracion()[0];
         }
     }
 }

@@ -247,7 +247,6 @@ namespace EvleZo.utils
 
                     JObject parsedData = JObject.Parse(tmp);
                     response = (string)parsedData["codigo"];
-                    var productos = parsedData["productos"];
 
                     throw new Exception(tmp);
                 }
