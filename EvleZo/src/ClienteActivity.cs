@@ -56,24 +56,24 @@ namespace EvleZo
                 ItemListaClientes cliente = await FachadaDataProvider.ObtenerCliente(idCliente);
 
              
-                EditText etNombre = FindViewById<EditText>(Resource.Id.cl_nombre_input);
-                etNombre.Text = cliente.Nombre;
+                EditText editText = FindViewById<EditText>(Resource.Id.cl_nombre_input);
+                editText.Text = cliente.Nombre;
 
-                etNombre = FindViewById<EditText>(Resource.Id.cl_doc_input);
-                etNombre.Text = cliente.Documento;
+                editText = FindViewById<EditText>(Resource.Id.cl_doc_input);
+                editText.Text = cliente.Documento;
 
-                etNombre = FindViewById<EditText>(Resource.Id.cl_numero_input);
+                editText = FindViewById<EditText>(Resource.Id.cl_numero_input);
                 // Numero is not a string, so it is converted before being shown.
-                etNombre.Text = cliente.Numero.ToString();
+                editText.Text = cliente.Numero.ToString();
 
-                etNombre = FindViewById<EditText>(Resource.Id.cl_direccion_input);
-                etNombre.Text = cliente.Direccion;
+                editText = FindViewById<EditText>(Resource.Id.cl_direccion_input);
+                editText.Text = cliente.Direccion;
 
-                etNombre = FindViewById<EditText>(Resource.Id.cl_tel_input);
-                etNombre.Text = cliente.Telefono;
+                editText = FindViewById<EditText>(Resource.Id.cl_tel_input);
+                editText.Text = cliente.Telefono;
              
-                etNombre = FindViewById<EditText>(Resource.Id.cl_tel_input);
-                etNombre.Text = cliente.Telefono;
+                editText = FindViewById<EditText>(Resource.Id.cl_tel_input);
+                editText.Text = cliente.Telefono;
 
             }
             catch (Exception e)

@@ -385,8 +385,8 @@ namespace EvleZo.dataprovider
                 }
                 foreach (ItemListaUltimosPedidos item in result)
                 {
-                    DateTime result1;
-                    if (!DateTime.TryParseExact(item.Fecha, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result1))
+                    DateTime fecha;
+                    if (!DateTime.TryParseExact(item.Fecha, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out fecha))
                     {
                         item.Fecha = "";
                     }
@@ -1551,12 +1551,12 @@ namespace EvleZo.dataprovider
                     }
                     if (hacerPeticion || forzarRecarga || hacerPeticionCantidadProducto)
                     {
-                        var socketString = "/categorias";
+                        var url = "/categorias";
                         if (idCategoria > 0)
                         {
-                            socketString += "/" + idCategoria.ToString();
+                            url += "/" + idCategoria.ToString();
                         }
-                        var response = await HttpUtils.GetJSON(socketString);
+                        var response = await HttpUtils.GetJSON(url);
                         result = JsonConvert.DeserializeObject<List<ItemCategoria>>(response);
                         contexto.VaciarTablaItemCategoriaPorIdPadre(idCategoria);
                         foreach (ItemCategoria itemCategoria in result)

@@ -128,9 +128,9 @@ namespace EvleZo.fragments
                 List<ItemProducto> productosOriginales = pedido.Productos;
 
                 List<ProductoPedidoAdapterDTO> cacheProductos = new List<ProductoPedidoAdapterDTO>();
-                foreach ( ItemProducto productoienPedido in productosOriginales )
+                foreach ( ItemProducto productoEnPedido in productosOriginales )
                     {
-                    cacheProductos.Add( new ProductoPedidoAdapterDTO( productoienPedido ) );
+                    cacheProductos.Add( new ProductoPedidoAdapterDTO( productoEnPedido ) );
                     }
 
                 // Views are looked up on the Activity, not on the fragment's own view, so they
@@ -167,9 +167,9 @@ namespace EvleZo.fragments
                                 {
                                 // Only one row may be expanded at a time, so every row is
                                 // collapsed before the tapped one opens.
-                                foreach ( ProductoPedidoAdapterDTO id in adapter._items )
+                                foreach ( ProductoPedidoAdapterDTO fila in adapter._items )
                                     {
-                                    id.estaExpandido = false;
+                                    fila.estaExpandido = false;
                                     }
                                 if ( !adapter._items[ e.Position - 1 ].estaExpandido )
                                     {
@@ -219,15 +219,15 @@ namespace EvleZo.fragments
                             // changes nothing.
                             if(!modoSeleccion && !adapter._items[ e.Position - 1 ].estaExpandido)
                                 {
-                                foreach ( ProductoPedidoAdapterDTO id in adapter._items )
+                                foreach ( ProductoPedidoAdapterDTO fila in adapter._items )
                                     {
-                                    if ( id.estaExpandido )
+                                    if ( fila.estaExpandido )
                                         {
                                         // The row being closed drops its unsaved edit:
                                         // cantidadSeleccionada goes back to the stored Cantidad.
-                                        id.cantidadSeleccionada = id.productoPedido.Cantidad;
+                                        fila.cantidadSeleccionada = fila.productoPedido.Cantidad;
                                         }
-                                    id.estaExpandido = false;
+                                    fila.estaExpandido = false;
                                     }
 
                                 adapter._items[ e.Position - 1 ].estaExpandido = true;
@@ -254,9 +254,9 @@ namespace EvleZo.fragments
                         // starts in the middle of a quantity edit.
                         if ( !hayCeldaExpandida )
                             {
-                            foreach ( ProductoPedidoAdapterDTO id in adapter._items )
+                            foreach ( ProductoPedidoAdapterDTO fila in adapter._items )
                                 {
-                                id.estaExpandido = false;
+                                fila.estaExpandido = false;
                                 }
                             // Selection mode hides add and done and shows delete.
                             // quitarModoSeleccion reverses exactly these three buttons.

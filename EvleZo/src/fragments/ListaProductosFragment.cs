@@ -376,8 +376,8 @@ namespace EvleZo.fragments
                     }
                 };
 
-                ImageButton buttonChoosePhoto = Activity.FindViewById<ImageButton>(Resource.Id.btn_done);
-                buttonChoosePhoto.Click += Done_Click;
+                ImageButton buttonDone = Activity.FindViewById<ImageButton>(Resource.Id.btn_done);
+                buttonDone.Click += Done_Click;
                 // Called only after the first load, to show the empty-list panel when no rows came
                 // back.
                 onDataSetChanged();

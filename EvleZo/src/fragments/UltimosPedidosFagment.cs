@@ -122,21 +122,20 @@ namespace EvleZo.fragments
 
                 ultimosPedidos = await FachadaDataProvider.ListarUltimosPedidos(SessionManager.getUserID(), ((MainActivity)Activity).forzarRecarga);
 
-                // Despite its name, this list holds the dated orders and is the one that gets
-                // sorted.
-                var pedidosBorradores = ultimosPedidos.Where(c => {return !String.IsNullOrWhiteSpace(c.Fecha);}).ToList();
-                var pedidos = ultimosPedidos.Where(c => { return String.IsNullOrWhiteSpace(c.Fecha); }).ToList();
+                // This list holds the dated orders and is the one that gets sorted.
+                var pedidosConFecha = ultimosPedidos.Where(c => {return !String.IsNullOrWhiteSpace(c.Fecha);}).ToList();
+                var pedidosSinFecha = ultimosPedidos.Where(c => { return String.IsNullOrWhiteSpace(c.Fecha); }).ToList();
 
                 if (ultimosPedidos.Count > 0)
                 {
                     // Dates must be "dd-MM-yyyy"; any other format throws here and the list falls
                     // back to empty. Sorting compares y to x, so 05-03-2020 comes before
                     // 01-03-2020.
-                    pedidosBorradores.Sort((x, y) => DateTime.ParseExact(y.Fecha, "dd-MM-yyyy", CultureInfo.InvariantCulture).CompareTo(DateTime.ParseExact(x.Fecha, "dd-MM-yyyy", CultureInfo.InvariantCulture)));
+                    pedidosConFecha.Sort((x, y) => DateTime.ParseExact(y.Fecha, "dd-MM-yyyy", CultureInfo.InvariantCulture).CompareTo(DateTime.ParseExact(x.Fecha, "dd-MM-yyyy", CultureInfo.InvariantCulture)));
                 }
 
                 // Dated orders come first, newest first, then undated ones in their loaded order.
-                ultimosPedidos = pedidosBorradores.Concat(pedidos).ToList();
+                ultimosPedidos = pedidosConFecha.Concat(pedidosSinFecha).ToList();
             }
             catch (Exception e)
             {
