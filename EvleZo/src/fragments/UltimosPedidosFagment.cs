@@ -122,7 +122,6 @@ namespace EvleZo.fragments
 
                 ultimosPedidos = await FachadaDataProvider.ListarUltimosPedidos(SessionManager.getUserID(), ((MainActivity)Activity).forzarRecarga);
 
-                // This list holds the dated orders and is the one that gets sorted.
                 var pedidosConFecha = ultimosPedidos.Where(c => {return !String.IsNullOrWhiteSpace(c.Fecha);}).ToList();
                 var pedidosSinFecha = ultimosPedidos.Where(c => { return String.IsNullOrWhiteSpace(c.Fecha); }).ToList();
 
